@@ -1,0 +1,398 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace WindowsApplication1
+{   
+    /// <summary>
+    /// Panel that builds and sends the custom kill command and shows the tag's one-byte status plus
+    /// any error bytes.
+    /// </summary>
+    public class Form_ISO15693_Kill : Form
+    {
+        private ClassLANRELIX_ISO15693 LANRELIX_ISO15693;
+
+        
+        public void SetClassLANRELIX_ISO15693(ClassLANRELIX_ISO15693 myLANRELIX_ISO15693)
+        {
+            LANRELIX_ISO15693 = myLANRELIX_ISO15693;
+        }          
+ 
+    /// <summary>
+    /// Returns 1 on an OK response, 0 on bad hex input or an error response, or the negative
+    /// PollingCmd code when the link fails.
+    /// </summary>
+    public int Run()
+        {
+        
+        UInt16 wCom_TX_len=0;
+		byte[] bCom_TX_Data = new byte[256];
+		int nCom_TX_DataLen = 0;
+		
+		UInt16 wCom_RX_len=0;
+		byte[] bCom_RX_err = new byte[256];
+		int nCom_RX_err = 0;
+
+        int ret;
+        
+		byte	bReqFlag = 0;
+	
+		byte[] bCusUID	= new byte[8];					
+        int     nlen = 0;
+ 		byte[]  bKillCode	= new byte[4];	
+        int     nKClen = 0;
+        
+
+        
+ 		richTextBox_Resp.Text = "";
+		richTextBox_Resp.Refresh();
+
+        
+        // Overwrites whatever the user typed, so a saved UID always wins while this box is
+        // checked.
+        if(checkBox_LoadSavedUID.Checked == true)
+            Textbox_SendUID.Text = LANRELIX_ISO15693.SaveUID;
+
+
+		// The request flags come only from the checkboxes and the mode index, so combo item order
+		// must match the OperationMode values.
+		LANRELIX_ISO15693.ASTFUNC_CONV_NoneInventoryMode(Checkbox_RFU_Flag.Checked, 
+												  Checkbox_Option_Flag.Checked,
+												  Checkbox_ProtoExtFlag.Checked,
+												  (ClassLANRELIX_ISO15693.OperationMode)ComboBox_OptMode.SelectedIndex,
+												  ref bReqFlag);
+        // The UID is parsed even outside Address Mode, so a field that is hidden or disabled still
+        // has to hold valid hex or the command is never sent.
+        ret = LANRELIX_ISO15693.ConvertHexStr2ByteArray(Textbox_SendUID.Text, ref bCusUID, ref nlen);
+        if (ret == 0) return 0;
+        if (ret == -1) return 0;
+        
+        // Textbox_KILLCODE allows 8 characters, which fills the 4-byte bKillCode at two hex digits
+        // per byte.
+        ret = LANRELIX_ISO15693.ConvertHexStr2ByteArray(Textbox_KILLCODE.Text, ref bKillCode, ref nKClen);
+        if (ret == 0) return 0;
+        if (ret == -1) return 0;
+        
+        
+
+		LANRELIX_ISO15693.TYPESICCus_Kill_CONVTX(bReqFlag, bCusUID, bKillCode,
+							   ref wCom_TX_len, ref bCom_TX_Data, ref nCom_TX_DataLen);
+
+       
+        
+
+
+        
+        // The log is written before returning, so every link failure shows up there even when the
+        // response box stays empty.
+        ret = LANRELIX_ISO15693.PollingCmd(wCom_TX_len, bCom_TX_Data, nCom_TX_DataLen, ref wCom_RX_len, ref bCom_RX_err, ref nCom_RX_err);
+
+         if(ret==1)
+            LANRELIX_ISO15693.TextBoxLog.Text +=  "Complete Communicate!\r\n";
+		else if(ret==0)
+            LANRELIX_ISO15693.TextBoxLog.Text +=  "Can not Communicate!\r\n";
+		else if(ret==-1)
+            LANRELIX_ISO15693.TextBoxLog.Text +=  "No RX response!\r\n";
+		else if(ret==-2)
+            LANRELIX_ISO15693.TextBoxLog.Text +=  "\r\nTX Data Pck not correct!\r\n";
+		else if(ret==-3)
+            LANRELIX_ISO15693.TextBoxLog.Text +=  "RX Data Pck not correct!\r\n";
+            
+         LANRELIX_ISO15693.TextBoxLog.SelectionStart = LANRELIX_ISO15693.TextBoxLog.Text.Length;
+         LANRELIX_ISO15693.TextBoxLog.ScrollToCaret();
+         LANRELIX_ISO15693.TextBoxLog.Refresh(); 
+
+        if (ret != 1)return (ret);
+
+        string strtemp="";
+        // Response
+           if(bCom_RX_err[0]==0x01)
+           {
+                strtemp = "Response> " + "01 - Resp OK\r\n";			
+                ret=1;
+				
+           }
+           else
+           {
+                strtemp = "Response> " + Convert.ToString(bCom_RX_err[0], 16).ToUpper().PadLeft(2, '0');	
+			    strtemp+= " - Resp Err\r\n"; 
+ 			if(nCom_RX_err>=2)
+				strtemp += "Err Data> " + BitConverter.ToString(bCom_RX_err, 1,nCom_RX_err-1).Replace("-", "") + "\r\n";
+                ret=0;
+           }
+
+ 		richTextBox_Resp.Text = strtemp;
+		richTextBox_Resp.Refresh();
+
+ return (ret);       
+
+
+        	  
+        }
+        
+
+ 
+
+ 
+         private System.ComponentModel.IContainer components = null;
+        private GroupBox groupBox_Send;
+        private GroupBox groupBox_Resp;
+        private Label label1;
+        private TextBox Textbox_KILLCODE;
+        private GroupBox groupBox1;
+        private Label label20;
+        private ComboBox ComboBox_OptMode;
+        private CheckBox Checkbox_ProtoExtFlag;
+        private CheckBox Checkbox_Option_Flag;
+        private CheckBox Checkbox_RFU_Flag;
+        private TextBox Textbox_SendUID;
+        private Label label_UID;
+        private RichTextBox richTextBox_Resp;
+        private CheckBox checkBox_LoadSavedUID;
+
+        public Form_ISO15693_Kill()
+        {
+            InitializeComponent();
+      
+            ComboBox_OptMode.SelectedIndex = 0;
+            checkBox_LoadSavedUID.Checked = true;
+
+        }
+        private void ComboBox_OptMode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Only Address Mode needs a UID, so the UID field is enabled only for that index.
+            if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.MT_ISO15693_ADDRESS_MODE)
+            {
+                label_UID.Enabled = true;
+                Textbox_SendUID.Enabled = true;
+            }
+            else
+            {
+                label_UID.Enabled = false;
+                Textbox_SendUID.Enabled = false;
+            }
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+         
+        private void InitializeComponent()
+        {
+            this.groupBox_Send = new System.Windows.Forms.GroupBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.Textbox_KILLCODE = new System.Windows.Forms.TextBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.label20 = new System.Windows.Forms.Label();
+            this.ComboBox_OptMode = new System.Windows.Forms.ComboBox();
+            this.Checkbox_ProtoExtFlag = new System.Windows.Forms.CheckBox();
+            this.Checkbox_Option_Flag = new System.Windows.Forms.CheckBox();
+            this.Checkbox_RFU_Flag = new System.Windows.Forms.CheckBox();
+            this.Textbox_SendUID = new System.Windows.Forms.TextBox();
+            this.label_UID = new System.Windows.Forms.Label();
+            this.groupBox_Resp = new System.Windows.Forms.GroupBox();
+            this.richTextBox_Resp = new System.Windows.Forms.RichTextBox();
+            this.checkBox_LoadSavedUID = new System.Windows.Forms.CheckBox();
+            this.groupBox_Send.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.groupBox_Resp.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupBox_Send
+            // 
+            this.groupBox_Send.Controls.Add(this.checkBox_LoadSavedUID);
+            this.groupBox_Send.Controls.Add(this.label1);
+            this.groupBox_Send.Controls.Add(this.Textbox_KILLCODE);
+            this.groupBox_Send.Controls.Add(this.groupBox1);
+            this.groupBox_Send.Controls.Add(this.Textbox_SendUID);
+            this.groupBox_Send.Controls.Add(this.label_UID);
+            this.groupBox_Send.Location = new System.Drawing.Point(8, 8);
+            this.groupBox_Send.Margin = new System.Windows.Forms.Padding(2);
+            this.groupBox_Send.Name = "groupBox_Send";
+            this.groupBox_Send.Padding = new System.Windows.Forms.Padding(2);
+            this.groupBox_Send.Size = new System.Drawing.Size(246, 232);
+            this.groupBox_Send.TabIndex = 52;
+            this.groupBox_Send.TabStop = false;
+            this.groupBox_Send.Text = "Kill Cmd ";
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(16, 152);
+            this.label1.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(62, 13);
+            this.label1.TabIndex = 38;
+            this.label1.Text = "KILL CODE";
+            // 
+            // Textbox_KILLCODE
+            // 
+            this.Textbox_KILLCODE.Location = new System.Drawing.Point(112, 152);
+            this.Textbox_KILLCODE.Margin = new System.Windows.Forms.Padding(2);
+            this.Textbox_KILLCODE.MaxLength = 8;
+            this.Textbox_KILLCODE.Name = "Textbox_KILLCODE";
+            this.Textbox_KILLCODE.Size = new System.Drawing.Size(97, 20);
+            this.Textbox_KILLCODE.TabIndex = 37;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.label20);
+            this.groupBox1.Controls.Add(this.ComboBox_OptMode);
+            this.groupBox1.Controls.Add(this.Checkbox_ProtoExtFlag);
+            this.groupBox1.Controls.Add(this.Checkbox_Option_Flag);
+            this.groupBox1.Controls.Add(this.Checkbox_RFU_Flag);
+            this.groupBox1.Location = new System.Drawing.Point(8, 16);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(232, 104);
+            this.groupBox1.TabIndex = 36;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Non Inventory Mode";
+            // 
+            // label20
+            // 
+            this.label20.AutoSize = true;
+            this.label20.Location = new System.Drawing.Point(8, 80);
+            this.label20.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.label20.Name = "label20";
+            this.label20.Size = new System.Drawing.Size(83, 13);
+            this.label20.TabIndex = 17;
+            this.label20.Text = "Operation Mode";
+            // 
+            // ComboBox_OptMode
+            // 
+            this.ComboBox_OptMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ComboBox_OptMode.FormattingEnabled = true;
+            this.ComboBox_OptMode.Items.AddRange(new object[] {
+            "Non Address Mode",
+            "Address Mode",
+            "Select Mode"});
+            this.ComboBox_OptMode.Location = new System.Drawing.Point(104, 80);
+            this.ComboBox_OptMode.Margin = new System.Windows.Forms.Padding(2);
+            this.ComboBox_OptMode.Name = "ComboBox_OptMode";
+            this.ComboBox_OptMode.Size = new System.Drawing.Size(120, 21);
+            this.ComboBox_OptMode.TabIndex = 16;
+            this.ComboBox_OptMode.SelectedIndexChanged += new System.EventHandler(this.ComboBox_OptMode_SelectedIndexChanged);
+            // 
+            // Checkbox_ProtoExtFlag
+            // 
+            this.Checkbox_ProtoExtFlag.AutoSize = true;
+            this.Checkbox_ProtoExtFlag.Location = new System.Drawing.Point(8, 60);
+            this.Checkbox_ProtoExtFlag.Margin = new System.Windows.Forms.Padding(2);
+            this.Checkbox_ProtoExtFlag.Name = "Checkbox_ProtoExtFlag";
+            this.Checkbox_ProtoExtFlag.Size = new System.Drawing.Size(137, 17);
+            this.Checkbox_ProtoExtFlag.TabIndex = 15;
+            this.Checkbox_ProtoExtFlag.Text = "Protocal Extension Flag";
+            this.Checkbox_ProtoExtFlag.UseVisualStyleBackColor = true;
+            // 
+            // Checkbox_Option_Flag
+            // 
+            this.Checkbox_Option_Flag.AutoSize = true;
+            this.Checkbox_Option_Flag.Location = new System.Drawing.Point(8, 38);
+            this.Checkbox_Option_Flag.Margin = new System.Windows.Forms.Padding(2);
+            this.Checkbox_Option_Flag.Name = "Checkbox_Option_Flag";
+            this.Checkbox_Option_Flag.Size = new System.Drawing.Size(83, 17);
+            this.Checkbox_Option_Flag.TabIndex = 14;
+            this.Checkbox_Option_Flag.Text = "Option Flag ";
+            this.Checkbox_Option_Flag.UseVisualStyleBackColor = true;
+            // 
+            // Checkbox_RFU_Flag
+            // 
+            this.Checkbox_RFU_Flag.AutoSize = true;
+            this.Checkbox_RFU_Flag.Location = new System.Drawing.Point(8, 16);
+            this.Checkbox_RFU_Flag.Margin = new System.Windows.Forms.Padding(2);
+            this.Checkbox_RFU_Flag.Name = "Checkbox_RFU_Flag";
+            this.Checkbox_RFU_Flag.Size = new System.Drawing.Size(71, 17);
+            this.Checkbox_RFU_Flag.TabIndex = 13;
+            this.Checkbox_RFU_Flag.Text = "RFU Flag";
+            this.Checkbox_RFU_Flag.UseVisualStyleBackColor = true;
+            // 
+            // Textbox_SendUID
+            // 
+            this.Textbox_SendUID.Location = new System.Drawing.Point(112, 128);
+            this.Textbox_SendUID.Margin = new System.Windows.Forms.Padding(2);
+            this.Textbox_SendUID.MaxLength = 16;
+            this.Textbox_SendUID.Name = "Textbox_SendUID";
+            this.Textbox_SendUID.Size = new System.Drawing.Size(120, 20);
+            this.Textbox_SendUID.TabIndex = 35;
+            // 
+            // label_UID
+            // 
+            this.label_UID.AutoSize = true;
+            this.label_UID.Location = new System.Drawing.Point(16, 128);
+            this.label_UID.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.label_UID.Name = "label_UID";
+            this.label_UID.Size = new System.Drawing.Size(26, 13);
+            this.label_UID.TabIndex = 34;
+            this.label_UID.Text = "UID";
+            // 
+            // groupBox_Resp
+            // 
+            this.groupBox_Resp.Controls.Add(this.richTextBox_Resp);
+            this.groupBox_Resp.Location = new System.Drawing.Point(8, 248);
+            this.groupBox_Resp.Margin = new System.Windows.Forms.Padding(2);
+            this.groupBox_Resp.Name = "groupBox_Resp";
+            this.groupBox_Resp.Padding = new System.Windows.Forms.Padding(2);
+            this.groupBox_Resp.Size = new System.Drawing.Size(246, 256);
+            this.groupBox_Resp.TabIndex = 51;
+            this.groupBox_Resp.TabStop = false;
+            this.groupBox_Resp.Text = "Kill Cmd Response";
+            // 
+            // richTextBox_Resp
+            // 
+            this.richTextBox_Resp.Location = new System.Drawing.Point(8, 16);
+            this.richTextBox_Resp.Name = "richTextBox_Resp";
+            this.richTextBox_Resp.Size = new System.Drawing.Size(224, 232);
+            this.richTextBox_Resp.TabIndex = 4;
+            this.richTextBox_Resp.Text = "";
+            this.richTextBox_Resp.WordWrap = false;
+            // 
+            // checkBox_LoadSavedUID
+            // 
+            this.checkBox_LoadSavedUID.AutoSize = true;
+            this.checkBox_LoadSavedUID.ForeColor = System.Drawing.Color.DarkOrange;
+            this.checkBox_LoadSavedUID.Location = new System.Drawing.Point(136, 176);
+            this.checkBox_LoadSavedUID.Name = "checkBox_LoadSavedUID";
+            this.checkBox_LoadSavedUID.Size = new System.Drawing.Size(103, 17);
+            this.checkBox_LoadSavedUID.TabIndex = 53;
+            this.checkBox_LoadSavedUID.Text = "Load SavedUID";
+            this.checkBox_LoadSavedUID.UseVisualStyleBackColor = true;
+            // 
+            // Form_ISO15693_Kill
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(260, 510);
+            this.Controls.Add(this.groupBox_Send);
+            this.Controls.Add(this.groupBox_Resp);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "Form_ISO15693_Kill";
+            this.Text = "Form_ISO15693_Kill";
+            this.groupBox_Send.ResumeLayout(false);
+            this.groupBox_Send.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox_Resp.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+ 
+ 
+
+
+  
+ 
+         
+ 
+ 
+        #endregion
+    }
+}

@@ -1,0 +1,416 @@
+using System;
+using System.ComponentModel;
+
+using System.Windows.Forms;
+
+namespace WindowsApplication1
+{
+    /// <summary>
+    /// Summary description for Form_ISO15693_LockPassword.
+    /// </summary>
+    public class Form_ISO15693_LockPassword : System.Windows.Forms.Form
+    {
+        private System.Windows.Forms.GroupBox groupBox_Resp;
+        private System.Windows.Forms.GroupBox groupBox_Send;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.ComboBox ComboBox_OptMode;
+        private System.Windows.Forms.CheckBox Checkbox_ProtoExtFlag;
+        private System.Windows.Forms.CheckBox Checkbox_Option_Flag;
+        private System.Windows.Forms.CheckBox Checkbox_RFU_Flag;
+        private System.Windows.Forms.TextBox Textbox_SendUID;
+        private System.Windows.Forms.Label label_UID;
+        private System.Windows.Forms.RichTextBox richTextBox_Resp;
+        private System.Windows.Forms.CheckBox checkBox_LoadSavedUID;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.ComboBox ComboBox_SelectPWDaddr;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.groupBox_Resp = new System.Windows.Forms.GroupBox();
+            this.richTextBox_Resp = new System.Windows.Forms.RichTextBox();
+            this.groupBox_Send = new System.Windows.Forms.GroupBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.ComboBox_SelectPWDaddr = new System.Windows.Forms.ComboBox();
+            this.checkBox_LoadSavedUID = new System.Windows.Forms.CheckBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.label20 = new System.Windows.Forms.Label();
+            this.ComboBox_OptMode = new System.Windows.Forms.ComboBox();
+            this.Checkbox_ProtoExtFlag = new System.Windows.Forms.CheckBox();
+            this.Checkbox_Option_Flag = new System.Windows.Forms.CheckBox();
+            this.Checkbox_RFU_Flag = new System.Windows.Forms.CheckBox();
+            this.Textbox_SendUID = new System.Windows.Forms.TextBox();
+            this.label_UID = new System.Windows.Forms.Label();
+            this.groupBox_Resp.SuspendLayout();
+            this.groupBox_Send.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupBox_Resp
+            // 
+            this.groupBox_Resp.Controls.Add(this.richTextBox_Resp);
+            this.groupBox_Resp.Location = new System.Drawing.Point(8, 248);
+            this.groupBox_Resp.Margin = new System.Windows.Forms.Padding(2);
+            this.groupBox_Resp.Name = "groupBox_Resp";
+            this.groupBox_Resp.Padding = new System.Windows.Forms.Padding(2);
+            this.groupBox_Resp.Size = new System.Drawing.Size(246, 253);
+            this.groupBox_Resp.TabIndex = 57;
+            this.groupBox_Resp.TabStop = false;
+            this.groupBox_Resp.Text = "LockPassword Cmd Response";
+            // 
+            // richTextBox_Resp
+            // 
+            this.richTextBox_Resp.Location = new System.Drawing.Point(8, 16);
+            this.richTextBox_Resp.Name = "richTextBox_Resp";
+            this.richTextBox_Resp.Size = new System.Drawing.Size(224, 232);
+            this.richTextBox_Resp.TabIndex = 4;
+            this.richTextBox_Resp.Text = "";
+            this.richTextBox_Resp.WordWrap = false;
+            // 
+            // groupBox_Send
+            // 
+            this.groupBox_Send.Controls.Add(this.label1);
+            this.groupBox_Send.Controls.Add(this.ComboBox_SelectPWDaddr);
+            this.groupBox_Send.Controls.Add(this.checkBox_LoadSavedUID);
+            this.groupBox_Send.Controls.Add(this.groupBox1);
+            this.groupBox_Send.Controls.Add(this.Textbox_SendUID);
+            this.groupBox_Send.Controls.Add(this.label_UID);
+            this.groupBox_Send.Location = new System.Drawing.Point(8, 8);
+            this.groupBox_Send.Margin = new System.Windows.Forms.Padding(2);
+            this.groupBox_Send.Name = "groupBox_Send";
+            this.groupBox_Send.Padding = new System.Windows.Forms.Padding(2);
+            this.groupBox_Send.Size = new System.Drawing.Size(246, 232);
+            this.groupBox_Send.TabIndex = 58;
+            this.groupBox_Send.TabStop = false;
+            this.groupBox_Send.Text = "LockPassword Cmd ";
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(16, 152);
+            this.label1.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(91, 13);
+            this.label1.TabIndex = 61;
+            this.label1.Text = "Select PWD Addr";
+            // 
+            // ComboBox_SelectPWDaddr
+            // 
+            this.ComboBox_SelectPWDaddr.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ComboBox_SelectPWDaddr.FormattingEnabled = true;
+            this.ComboBox_SelectPWDaddr.Items.AddRange(new object[] {
+            "Password 0",
+            "Password 1",
+            "Kill Code"});
+            this.ComboBox_SelectPWDaddr.Location = new System.Drawing.Point(112, 152);
+            this.ComboBox_SelectPWDaddr.Margin = new System.Windows.Forms.Padding(2);
+            this.ComboBox_SelectPWDaddr.Name = "ComboBox_SelectPWDaddr";
+            this.ComboBox_SelectPWDaddr.Size = new System.Drawing.Size(96, 21);
+            this.ComboBox_SelectPWDaddr.TabIndex = 60;
+            // 
+            // checkBox_LoadSavedUID
+            // 
+            this.checkBox_LoadSavedUID.AutoSize = true;
+            this.checkBox_LoadSavedUID.ForeColor = System.Drawing.Color.DarkOrange;
+            this.checkBox_LoadSavedUID.Location = new System.Drawing.Point(136, 176);
+            this.checkBox_LoadSavedUID.Name = "checkBox_LoadSavedUID";
+            this.checkBox_LoadSavedUID.Size = new System.Drawing.Size(103, 17);
+            this.checkBox_LoadSavedUID.TabIndex = 59;
+            this.checkBox_LoadSavedUID.Text = "Load SavedUID";
+            this.checkBox_LoadSavedUID.UseVisualStyleBackColor = true;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.label20);
+            this.groupBox1.Controls.Add(this.ComboBox_OptMode);
+            this.groupBox1.Controls.Add(this.Checkbox_ProtoExtFlag);
+            this.groupBox1.Controls.Add(this.Checkbox_Option_Flag);
+            this.groupBox1.Controls.Add(this.Checkbox_RFU_Flag);
+            this.groupBox1.Location = new System.Drawing.Point(8, 16);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(232, 104);
+            this.groupBox1.TabIndex = 32;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Non Inventory Mode";
+            // 
+            // label20
+            // 
+            this.label20.AutoSize = true;
+            this.label20.Location = new System.Drawing.Point(8, 80);
+            this.label20.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.label20.Name = "label20";
+            this.label20.Size = new System.Drawing.Size(83, 13);
+            this.label20.TabIndex = 17;
+            this.label20.Text = "Operation Mode";
+            // 
+            // ComboBox_OptMode
+            // 
+            this.ComboBox_OptMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ComboBox_OptMode.FormattingEnabled = true;
+            this.ComboBox_OptMode.Items.AddRange(new object[] {
+            "Non Address Mode",
+            "Address Mode",
+            "Select Mode"});
+            this.ComboBox_OptMode.Location = new System.Drawing.Point(104, 80);
+            this.ComboBox_OptMode.Margin = new System.Windows.Forms.Padding(2);
+            this.ComboBox_OptMode.Name = "ComboBox_OptMode";
+            this.ComboBox_OptMode.Size = new System.Drawing.Size(120, 21);
+            this.ComboBox_OptMode.TabIndex = 16;
+            this.ComboBox_OptMode.SelectedIndexChanged += new System.EventHandler(this.ComboBox_OptMode_SelectedIndexChanged);
+            // 
+            // Checkbox_ProtoExtFlag
+            // 
+            this.Checkbox_ProtoExtFlag.AutoSize = true;
+            this.Checkbox_ProtoExtFlag.Location = new System.Drawing.Point(8, 60);
+            this.Checkbox_ProtoExtFlag.Margin = new System.Windows.Forms.Padding(2);
+            this.Checkbox_ProtoExtFlag.Name = "Checkbox_ProtoExtFlag";
+            this.Checkbox_ProtoExtFlag.Size = new System.Drawing.Size(137, 17);
+            this.Checkbox_ProtoExtFlag.TabIndex = 15;
+            this.Checkbox_ProtoExtFlag.Text = "Protocal Extension Flag";
+            this.Checkbox_ProtoExtFlag.UseVisualStyleBackColor = true;
+            // 
+            // Checkbox_Option_Flag
+            // 
+            this.Checkbox_Option_Flag.AutoSize = true;
+            this.Checkbox_Option_Flag.Location = new System.Drawing.Point(8, 38);
+            this.Checkbox_Option_Flag.Margin = new System.Windows.Forms.Padding(2);
+            this.Checkbox_Option_Flag.Name = "Checkbox_Option_Flag";
+            this.Checkbox_Option_Flag.Size = new System.Drawing.Size(83, 17);
+            this.Checkbox_Option_Flag.TabIndex = 14;
+            this.Checkbox_Option_Flag.Text = "Option Flag ";
+            this.Checkbox_Option_Flag.UseVisualStyleBackColor = true;
+            // 
+            // Checkbox_RFU_Flag
+            // 
+            this.Checkbox_RFU_Flag.AutoSize = true;
+            this.Checkbox_RFU_Flag.Location = new System.Drawing.Point(8, 16);
+            this.Checkbox_RFU_Flag.Margin = new System.Windows.Forms.Padding(2);
+            this.Checkbox_RFU_Flag.Name = "Checkbox_RFU_Flag";
+            this.Checkbox_RFU_Flag.Size = new System.Drawing.Size(71, 17);
+            this.Checkbox_RFU_Flag.TabIndex = 13;
+            this.Checkbox_RFU_Flag.Text = "RFU Flag";
+            this.Checkbox_RFU_Flag.UseVisualStyleBackColor = true;
+            // 
+            // Textbox_SendUID
+            // 
+            this.Textbox_SendUID.Location = new System.Drawing.Point(112, 128);
+            this.Textbox_SendUID.Margin = new System.Windows.Forms.Padding(2);
+            this.Textbox_SendUID.MaxLength = 16;
+            this.Textbox_SendUID.Name = "Textbox_SendUID";
+            this.Textbox_SendUID.Size = new System.Drawing.Size(120, 20);
+            this.Textbox_SendUID.TabIndex = 31;
+            // 
+            // label_UID
+            // 
+            this.label_UID.AutoSize = true;
+            this.label_UID.Location = new System.Drawing.Point(16, 128);
+            this.label_UID.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.label_UID.Name = "label_UID";
+            this.label_UID.Size = new System.Drawing.Size(26, 13);
+            this.label_UID.TabIndex = 30;
+            this.label_UID.Text = "UID";
+            // 
+            // Form_ISO15693_LockPassword
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(260, 510);
+            this.Controls.Add(this.groupBox_Resp);
+            this.Controls.Add(this.groupBox_Send);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "Form_ISO15693_LockPassword";
+            this.Text = "Form_ISO15693_LockPassword";
+            this.groupBox_Resp.ResumeLayout(false);
+            this.groupBox_Send.ResumeLayout(false);
+            this.groupBox_Send.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+
+
+        /// <summary>
+        /// Helper that builds frames, talks to the reader and holds the log and saved UID.
+        /// SetClassLANRELIX_ISO15693 must be called before Run, which uses it without a null check.
+        /// </summary>
+        private ClassLANRELIX_ISO15693 LANRELIX_ISO15693;
+
+
+
+
+        public void SetClassLANRELIX_ISO15693(ClassLANRELIX_ISO15693 myLANRELIX_ISO15693)
+        {
+
+            LANRELIX_ISO15693 = myLANRELIX_ISO15693;
+        }
+
+
+
+        /// <summary>
+        /// LockPassword cmd
+        /// </summary>
+        public int Run()
+        {
+            //var define
+            UInt16 TxBuffLen = 0;
+            Byte[] TxBuff = new Byte[256];
+            int TxCnt = 0;
+            UInt16 RxBuffLen = 0;
+            Byte[] RxBuff = new Byte[256];
+            int RxCnt = 0;
+            int ret;
+            byte ReqMode_SetFlag = 0;
+            // Eight bytes, matching the 16 hex digits the UID box accepts.
+            Byte[] UID_Buff = new Byte[8];
+            int UID_Len = 0;
+
+            //clear resp text
+            richTextBox_Resp.Text = "";
+            richTextBox_Resp.Refresh();
+
+            // The saved UID is written even while the box is disabled, so it reaches conversion in
+            // every mode.
+            if (true == checkBox_LoadSavedUID.Checked)
+            {
+                //load saved UID
+                Textbox_SendUID.Text = LANRELIX_ISO15693.SaveUID;
+            }
+
+            string tempstr;
+            //convert none inventory cmd flag to byte format
+            LANRELIX_ISO15693.ASTFUNC_CONV_NoneInventoryMode(Checkbox_RFU_Flag.Checked, Checkbox_Option_Flag.Checked, Checkbox_ProtoExtFlag.Checked,
+                (ClassLANRELIX_ISO15693.OperationMode)ComboBox_OptMode.SelectedIndex, ref ReqMode_SetFlag);
+
+
+            //轉換UID 格式
+            ret = LANRELIX_ISO15693.ConvertHexStr2ByteArray(Textbox_SendUID.Text, ref UID_Buff, ref UID_Len);
+            // The UID text is converted in every mode, so 0 or -1 here returns 0 even in Non
+            // Address Mode. Nothing is sent or logged.
+            if (ret == 0)
+            {
+                return 0;
+            }
+            if (ret == -1)
+            {
+                return 0;
+            }
+
+            // The list index maps to PasswordAddr plus one: "Password 0" becomes 1, "Password 1"
+            // becomes 2 and "Kill Code" becomes 3. Reordering the list items changes which code
+            // gets locked.
+            LANRELIX_ISO15693.TYPESICCus_LockPassword_CONVTX(ReqMode_SetFlag, UID_Buff,
+                (ClassLANRELIX_ISO15693.PasswordAddr)(ComboBox_SelectPWDaddr.SelectedIndex + 1),
+                ref TxBuffLen, ref TxBuff, ref TxCnt);
+
+            //send and read back
+            ret = LANRELIX_ISO15693.PollingCmd(TxBuffLen, TxBuff, TxCnt, ref RxBuffLen, ref RxBuff, ref RxCnt);
+            // A PollingCmd code outside these five adds nothing to the log.
+            switch (ret)
+            {
+                case 1:
+                    LANRELIX_ISO15693.TextBoxLog.Text += "Complete Communicate!\r\n"; break;
+                case 0:
+                    LANRELIX_ISO15693.TextBoxLog.Text += "Can not Communicate!\r\n"; break;
+                case -1:
+                    LANRELIX_ISO15693.TextBoxLog.Text += "No RX response!\r\n"; break;
+                case -2:
+                    LANRELIX_ISO15693.TextBoxLog.Text += "\r\nTX Data Pck not correct!\r\n"; break;
+                case -3:
+                    LANRELIX_ISO15693.TextBoxLog.Text += "RX Data Pck not correct!\r\n"; break;
+            }
+            //scroll to end
+            LANRELIX_ISO15693.TextBoxLog.SelectionStart = LANRELIX_ISO15693.TextBoxLog.Text.Length;
+            LANRELIX_ISO15693.TextBoxLog.ScrollToCaret();
+            LANRELIX_ISO15693.TextBoxLog.Refresh();
+
+            //***************repaint dialog************
+
+            if (ret != 1) return ret;
+
+            // Reached only after a complete exchange, since any other PollingCmd code is returned
+            // unchanged. A tag error below also returns 0, the same value as "Can not
+            // Communicate".
+            tempstr = "";
+            //judge if rx resp ok
+            if (0x01 == RxBuff[0])
+            {
+                tempstr = "Response> 01 - Resp OK\r\n";
+                ret = 1;
+            }
+            else
+            {
+                // The status byte is shown as two upper-case hex digits, so 0x0F becomes "0F".
+                tempstr = "Response> " + Convert.ToString(RxBuff[0], 16).ToUpper().PadLeft(2, '0') + " - Resp Err\r\n";
+                // Bytes after the status are joined without separators. RxCnt 3 with bytes 0x12
+                // and 0xAB gives "Err Data> 12AB".
+                if (RxCnt > 1)
+                    tempstr += "Err Data> " + BitConverter.ToString(RxBuff, 1, RxCnt - 1).Replace("-", "") + "\r\n";
+                ret = 0;
+            }
+
+            richTextBox_Resp.Text = tempstr;
+            richTextBox_Resp.Refresh();
+
+            return ret;
+        }
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        public Form_ISO15693_LockPassword()
+        {
+            //
+            // Required for Windows Form Designer support
+            //
+            InitializeComponent();
+
+            // Unlike Select, the mode starts at "Non Address Mode" and stays selectable. Setting
+            // it fires the change handler, which disables the UID entry.
+            ComboBox_OptMode.SelectedIndex = 0;
+            ComboBox_SelectPWDaddr.SelectedIndex = 0;
+            checkBox_LoadSavedUID.Checked = true;
+        }
+
+
+
+        private void ComboBox_OptMode_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // Outside Address Mode the UID controls are disabled rather than hidden, and Run still
+            // fills and converts the box.
+            if (ComboBox_OptMode.SelectedIndex == 1)
+            {
+                label_UID.Enabled = true;
+                Textbox_SendUID.Enabled = true;
+            }
+            else
+            {
+                label_UID.Enabled = false;
+                Textbox_SendUID.Enabled = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,368 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace WindowsApplication1
+{
+	/// <summary>
+	/// This form builds and sends the ISO 15693 LockPasswordMode command through the object passed
+	/// to SetClassLANRELIX_ISO15693, which must be set before Run is called.
+	/// </summary>
+	public class Form_ISO15693_LockPasswordMode : System.Windows.Forms.Form
+	{
+		private System.Windows.Forms.GroupBox groupBox_Resp;
+		private System.Windows.Forms.GroupBox groupBox_Send;
+		private System.Windows.Forms.GroupBox groupBox1;
+		private System.Windows.Forms.Label label20;
+		private System.Windows.Forms.ComboBox ComboBox_OptMode;
+		private System.Windows.Forms.CheckBox Checkbox_ProtoExtFlag;
+		private System.Windows.Forms.CheckBox Checkbox_Option_Flag;
+		private System.Windows.Forms.CheckBox Checkbox_RFU_Flag;
+		private System.Windows.Forms.TextBox Textbox_SendUID;
+		private System.Windows.Forms.Label label_UID;
+		private System.Windows.Forms.RichTextBox richTextBox_Resp;
+		private System.Windows.Forms.CheckBox checkBox_LoadSavedUID;
+		private ClassLANRELIX_ISO15693 LANRELIX_ISO15693;
+
+		public void SetClassLANRELIX_ISO15693( ClassLANRELIX_ISO15693 myLANRELIX_ISO15693 )
+		{
+			LANRELIX_ISO15693 = myLANRELIX_ISO15693;
+		}
+
+		public int Run()
+		{
+			UInt16 SndCmdLen = 0;
+			Byte[] SndCmd = new Byte[256];
+			Int32 SndLen = 0;
+			UInt16 RcvCmdLen = 0;
+			Byte[] RcvCmd = new Byte[256];
+			Int32 RcvLen = 0;
+			int iRet;
+
+			Byte bSelMode = 0;
+			Byte[] UID = new byte[8];
+			int UIDLen = 0;
+
+			richTextBox_Resp.Text = "";
+			richTextBox_Resp.Refresh();
+
+			String strBuf;
+
+			// The saved UID replaces the typed text before parsing, so with the box checked any
+			// manual entry is overwritten.
+			if( true == checkBox_LoadSavedUID.Checked )
+				Textbox_SendUID.Text = LANRELIX_ISO15693.SaveUID;
+
+			LANRELIX_ISO15693.ASTFUNC_CONV_NoneInventoryMode( Checkbox_RFU_Flag.Checked, 
+												         Checkbox_Option_Flag.Checked,
+												         Checkbox_ProtoExtFlag.Checked,
+												         (ClassLANRELIX_ISO15693.OperationMode)ComboBox_OptMode.SelectedIndex,
+												         ref bSelMode );
+
+			iRet = LANRELIX_ISO15693.ConvertHexStr2ByteArray( Textbox_SendUID.Text, ref UID, ref UIDLen );
+			// A UID text that fails conversion, whether it returns 0 or -1, stops the command
+			// before anything is sent, and Run returns 0.
+			if( 0 == iRet )
+			{
+				return( 0 );
+			}
+			else if( -1 == iRet )
+			{
+				return( 0 );
+			}
+
+			LANRELIX_ISO15693.TYPESICCus_LockPasswordMode_CONVTX( bSelMode,
+														     UID,
+														     ref SndCmdLen,
+														     ref SndCmd,
+														     ref SndLen );
+
+			iRet = LANRELIX_ISO15693.PollingCmd( SndCmdLen,
+											SndCmd,
+											SndLen,
+											ref RcvCmdLen,
+											ref RcvCmd,
+											ref RcvLen );
+
+			switch( iRet )
+			{
+				case 1:
+					LANRELIX_ISO15693.TextBoxLog.Text += "Complete Communicate!\r\n";
+					break;
+
+				case 0:
+					LANRELIX_ISO15693.TextBoxLog.Text += "Can not Communicate!\r\n";
+					break;
+
+				case -1:
+					LANRELIX_ISO15693.TextBoxLog.Text += "No RX response!\r\n";
+					break;
+
+				case -2:
+					LANRELIX_ISO15693.TextBoxLog.Text += "\r\nTX Data Pck not correct!\r\n";
+					break;
+
+				case -3:
+					LANRELIX_ISO15693.TextBoxLog.Text += "RX Data Pck not correct!\r\n";
+					break;
+			}
+			LANRELIX_ISO15693.TextBoxLog.SelectionStart = LANRELIX_ISO15693.TextBoxLog.Text.Length;
+			LANRELIX_ISO15693.TextBoxLog.ScrollToCaret();
+			LANRELIX_ISO15693.TextBoxLog.Refresh();
+
+			// Any link status other than 1 is passed back to the caller as it is, and the tag's
+			// response box stays empty.
+			if( 1 != iRet )
+				return( iRet );
+
+			strBuf = "";
+			// Only the status byte at RcvCmd[0] decides the result: 0x01 counts as success and any
+			// other value as an error. Both paths return 1 or 0 as their result.
+			if( RcvCmd[0] == 0x01 )
+			{
+				strBuf = "Response> 01 - Resp OK\r\n";
+				iRet = 1;
+			}
+			else
+			{
+				strBuf = "Response> " + Convert.ToString( RcvCmd[0], 16 ).ToUpper().PadLeft( 2, '0' ) + " - Resp Err\r\n";
+				if( RcvLen > 1 )
+					strBuf += "Err Data> " + BitConverter.ToString( RcvCmd, 1, RcvLen-1 ).Replace( "-", "" ) + "\r\n";
+				iRet = 0;
+			}
+			richTextBox_Resp.Text = strBuf;
+			richTextBox_Resp.Refresh();
+
+			return( iRet );
+		}
+
+		/// <summary>
+		/// 清理所有正在使用的资源。
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing && (components != null) )
+			{
+				components.Dispose();
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows 窗体设计器生成的代码
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器
+		/// 修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.groupBox_Resp = new System.Windows.Forms.GroupBox();
+			this.richTextBox_Resp = new System.Windows.Forms.RichTextBox();
+			this.groupBox_Send = new System.Windows.Forms.GroupBox();
+			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.label20 = new System.Windows.Forms.Label();
+			this.ComboBox_OptMode = new System.Windows.Forms.ComboBox();
+			this.Checkbox_ProtoExtFlag = new System.Windows.Forms.CheckBox();
+			this.Checkbox_Option_Flag = new System.Windows.Forms.CheckBox();
+			this.Checkbox_RFU_Flag = new System.Windows.Forms.CheckBox();
+			this.Textbox_SendUID = new System.Windows.Forms.TextBox();
+			this.label_UID = new System.Windows.Forms.Label();
+			this.checkBox_LoadSavedUID = new System.Windows.Forms.CheckBox();
+			this.groupBox_Resp.SuspendLayout();
+			this.groupBox_Send.SuspendLayout();
+			this.groupBox1.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// groupBox_Resp
+			// 
+			this.groupBox_Resp.Controls.Add(this.richTextBox_Resp);
+			this.groupBox_Resp.Location = new System.Drawing.Point(8, 248);
+			this.groupBox_Resp.Margin = new System.Windows.Forms.Padding(2);
+			this.groupBox_Resp.Name = "groupBox_Resp";
+			this.groupBox_Resp.Padding = new System.Windows.Forms.Padding(2);
+			this.groupBox_Resp.Size = new System.Drawing.Size(246, 256);
+			this.groupBox_Resp.TabIndex = 61;
+			this.groupBox_Resp.TabStop = false;
+			this.groupBox_Resp.Text = "LockPasswordMode Cmd Response";
+			// 
+			// richTextBox_Resp
+			// 
+			this.richTextBox_Resp.Location = new System.Drawing.Point(8, 16);
+			this.richTextBox_Resp.Name = "richTextBox_Resp";
+			this.richTextBox_Resp.Size = new System.Drawing.Size(224, 232);
+			this.richTextBox_Resp.TabIndex = 4;
+			this.richTextBox_Resp.Text = "";
+			this.richTextBox_Resp.WordWrap = false;
+			// 
+			// groupBox_Send
+			// 
+			this.groupBox_Send.Controls.Add(this.checkBox_LoadSavedUID);
+			this.groupBox_Send.Controls.Add(this.groupBox1);
+			this.groupBox_Send.Controls.Add(this.Textbox_SendUID);
+			this.groupBox_Send.Controls.Add(this.label_UID);
+			this.groupBox_Send.Location = new System.Drawing.Point(8, 8);
+			this.groupBox_Send.Margin = new System.Windows.Forms.Padding(2);
+			this.groupBox_Send.Name = "groupBox_Send";
+			this.groupBox_Send.Padding = new System.Windows.Forms.Padding(2);
+			this.groupBox_Send.Size = new System.Drawing.Size(246, 232);
+			this.groupBox_Send.TabIndex = 62;
+			this.groupBox_Send.TabStop = false;
+			this.groupBox_Send.Text = "LockPasswordMode Cmd ";
+			// 
+			// groupBox1
+			// 
+			this.groupBox1.Controls.Add(this.label20);
+			this.groupBox1.Controls.Add(this.ComboBox_OptMode);
+			this.groupBox1.Controls.Add(this.Checkbox_ProtoExtFlag);
+			this.groupBox1.Controls.Add(this.Checkbox_Option_Flag);
+			this.groupBox1.Controls.Add(this.Checkbox_RFU_Flag);
+			this.groupBox1.Location = new System.Drawing.Point(8, 16);
+			this.groupBox1.Name = "groupBox1";
+			this.groupBox1.Size = new System.Drawing.Size(232, 104);
+			this.groupBox1.TabIndex = 35;
+			this.groupBox1.TabStop = false;
+			this.groupBox1.Text = "Non Inventory Mode";
+			// 
+			// label20
+			// 
+			this.label20.AutoSize = true;
+			this.label20.Location = new System.Drawing.Point(8, 80);
+			this.label20.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.label20.Name = "label20";
+			this.label20.Size = new System.Drawing.Size(83, 13);
+			this.label20.TabIndex = 17;
+			this.label20.Text = "Operation Mode";
+			// 
+			// ComboBox_OptMode
+			// 
+			this.ComboBox_OptMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.ComboBox_OptMode.FormattingEnabled = true;
+			this.ComboBox_OptMode.Items.AddRange(new object[] {
+            "Non Address Mode",
+            "Address Mode",
+            "Select Mode"});
+			this.ComboBox_OptMode.Location = new System.Drawing.Point(104, 80);
+			this.ComboBox_OptMode.Margin = new System.Windows.Forms.Padding(2);
+			this.ComboBox_OptMode.Name = "ComboBox_OptMode";
+			this.ComboBox_OptMode.Size = new System.Drawing.Size(120, 21);
+			this.ComboBox_OptMode.TabIndex = 16;
+			this.ComboBox_OptMode.SelectedIndexChanged += new System.EventHandler(this.ComboBox_OptMode_SelectedIndexChanged);
+			// 
+			// Checkbox_ProtoExtFlag
+			// 
+			this.Checkbox_ProtoExtFlag.AutoSize = true;
+			this.Checkbox_ProtoExtFlag.Location = new System.Drawing.Point(8, 60);
+			this.Checkbox_ProtoExtFlag.Margin = new System.Windows.Forms.Padding(2);
+			this.Checkbox_ProtoExtFlag.Name = "Checkbox_ProtoExtFlag";
+			this.Checkbox_ProtoExtFlag.Size = new System.Drawing.Size(137, 17);
+			this.Checkbox_ProtoExtFlag.TabIndex = 15;
+			this.Checkbox_ProtoExtFlag.Text = "Protocal Extension Flag";
+			this.Checkbox_ProtoExtFlag.UseVisualStyleBackColor = true;
+			// 
+			// Checkbox_Option_Flag
+			// 
+			this.Checkbox_Option_Flag.AutoSize = true;
+			this.Checkbox_Option_Flag.Location = new System.Drawing.Point(8, 38);
+			this.Checkbox_Option_Flag.Margin = new System.Windows.Forms.Padding(2);
+			this.Checkbox_Option_Flag.Name = "Checkbox_Option_Flag";
+			this.Checkbox_Option_Flag.Size = new System.Drawing.Size(83, 17);
+			this.Checkbox_Option_Flag.TabIndex = 14;
+			this.Checkbox_Option_Flag.Text = "Option Flag ";
+			this.Checkbox_Option_Flag.UseVisualStyleBackColor = true;
+			// 
+			// Checkbox_RFU_Flag
+			// 
+			this.Checkbox_RFU_Flag.AutoSize = true;
+			this.Checkbox_RFU_Flag.Location = new System.Drawing.Point(8, 16);
+			this.Checkbox_RFU_Flag.Margin = new System.Windows.Forms.Padding(2);
+			this.Checkbox_RFU_Flag.Name = "Checkbox_RFU_Flag";
+			this.Checkbox_RFU_Flag.Size = new System.Drawing.Size(71, 17);
+			this.Checkbox_RFU_Flag.TabIndex = 13;
+			this.Checkbox_RFU_Flag.Text = "RFU Flag";
+			this.Checkbox_RFU_Flag.UseVisualStyleBackColor = true;
+			// 
+			// Textbox_SendUID
+			// 
+			this.Textbox_SendUID.Location = new System.Drawing.Point(112, 128);
+			this.Textbox_SendUID.Margin = new System.Windows.Forms.Padding(2);
+			this.Textbox_SendUID.MaxLength = 16;
+			this.Textbox_SendUID.Name = "Textbox_SendUID";
+			this.Textbox_SendUID.Size = new System.Drawing.Size(120, 20);
+			this.Textbox_SendUID.TabIndex = 34;
+			// 
+			// label_UID
+			// 
+			this.label_UID.AutoSize = true;
+			this.label_UID.Location = new System.Drawing.Point(16, 128);
+			this.label_UID.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.label_UID.Name = "label_UID";
+			this.label_UID.Size = new System.Drawing.Size(26, 13);
+			this.label_UID.TabIndex = 33;
+			this.label_UID.Text = "UID";
+			// 
+			// checkBox_LoadSavedUID
+			// 
+			this.checkBox_LoadSavedUID.AutoSize = true;
+			this.checkBox_LoadSavedUID.ForeColor = System.Drawing.Color.DarkOrange;
+			this.checkBox_LoadSavedUID.Location = new System.Drawing.Point(136, 152);
+			this.checkBox_LoadSavedUID.Name = "checkBox_LoadSavedUID";
+			this.checkBox_LoadSavedUID.Size = new System.Drawing.Size(103, 17);
+			this.checkBox_LoadSavedUID.TabIndex = 60;
+			this.checkBox_LoadSavedUID.Text = "Load SavedUID";
+			this.checkBox_LoadSavedUID.UseVisualStyleBackColor = true;
+			// 
+			// Form_ISO15693_LockPasswordMode
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(260, 510);
+			this.Controls.Add(this.groupBox_Resp);
+			this.Controls.Add(this.groupBox_Send);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Name = "Form_ISO15693_LockPasswordMode";
+			this.Text = "Form_ISO15693_LockPasswordMode";
+			this.groupBox_Resp.ResumeLayout(false);
+			this.groupBox_Send.ResumeLayout(false);
+			this.groupBox_Send.PerformLayout();
+			this.groupBox1.ResumeLayout(false);
+			this.groupBox1.PerformLayout();
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+
+		/// <summary>
+		/// 必需的设计器变量。
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		public Form_ISO15693_LockPasswordMode()
+		{
+			//
+			// Windows 窗体设计器支持所必需的
+			//
+			InitializeComponent();
+
+			// Setting SelectedIndex here fires the change handler, so the UID controls start
+			// disabled.
+			ComboBox_OptMode.SelectedIndex = 0;
+			checkBox_LoadSavedUID.Checked = true;
+		}
+
+		private void ComboBox_OptMode_SelectedIndexChanged( object sender, System.EventArgs e )
+		{
+			// The UID box is enabled only for index 1, Address Mode. The UID is still parsed in
+			// every mode, so the box's text must convert even while it is disabled.
+			if( ComboBox_OptMode.SelectedIndex == 1 )
+			{
+				label_UID.Enabled = true;
+				Textbox_SendUID.Enabled = true;
+			}
+			else
+			{
+				label_UID.Enabled = false;
+				Textbox_SendUID.Enabled = false;
+			}
+		}
+	}
+}
