@@ -15,6 +15,40 @@ namespace WindowsApplication1
         internal RichTextBox TextBoxLog;
         internal ComboBox ComboBox_RF_Power;
         private PollingCmdFunction TempPollingCmd;
+
+        /// <summary>Return codes of PollingCmd (ClassCommu.PollingCmd).</summary>
+        public enum PollingReturn
+        {
+            POLLING_Retcd_NormalEnd = 1,
+            POLLING_Retcd_PollingFail = 0,
+            POLLING_Retcd_PollingNoRx = -1,
+            POLLING_Retcd_TxDataPckError = -2,
+            POLLING_Retcd_RxDataPckError = -3
+        }
+        public enum PollingReponse
+        {
+            RESPONSE_OK = 1,
+            CANT_COMMUNICATE = 0,
+            RESPONSE_NG_TIMEOUT = -1,
+            RESPONSE_TXPCK_NG = -2,
+            RESPONSE_RXPCK_NG = -3
+        }
+        /// <summary>
+        /// PollingCmd's success code, also compared with the reply's status byte (0x01 is OK).
+        /// </summary>
+        public const int RESPONSE_OK = 1;
+        public enum LANRELIX_HF_SDK_API
+        {
+            SUCCESS = 1,
+            FAILURE = 0,
+            ERR_NO_RESP = -1,
+            ERR_WRONG_TXPKT = -2,
+            ERR_WRONG_RXPKT = -3
+        }
+        public enum ISO_14443A_RESP
+        {
+            RESP_OK = 0x01
+        }
         /////////////////////////////////////////////////////////
         // Configuration ConvertTx Class
         ////////////////////////////////////////////////////////

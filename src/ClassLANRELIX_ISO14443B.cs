@@ -7,6 +7,14 @@ namespace WindowsApplication1
 {
     public class ClassLANRELIX_ISO14443B
     {
+        /// <summary>PollingCmd return codes, as the panel names them.</summary>
+        public enum Err {
+            Err_OK = 1,
+            Err_Com = 0,
+            Err_RX_NoResp = -1,
+            Err_TX_DataPck = -2,
+            Err_RX_DataPck = -3
+        }
         public enum NumOfSlot {
             Use1Slot,
             Use2Slot,

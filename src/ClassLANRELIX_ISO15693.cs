@@ -15,6 +15,40 @@ namespace WindowsApplication1
             SaveStrUID = "";
         }
 
+        /// <summary>PollingCmd return codes, as the forms name them.</summary>
+        public enum ResultCode
+        {
+            Pass = 1,
+            Fail = 0,
+            NoResponse = -1,
+            TxDataFormatErr = -2,
+            RxDataFormatErr = -3
+        }
+
+        /// <summary>Return codes of PollingCmd (ClassCommu.PollingCmd).</summary>
+        public enum PollingReturn
+        {
+            POLLING_Retcd_NormalEnd = 1,
+            POLLING_Retcd_PollingFail = 0,
+            POLLING_Retcd_PollingNoRx = -1,
+            POLLING_Retcd_TxDataPckError = -2,
+            POLLING_Retcd_RxDataPckError = -3
+        }
+
+        /// <summary>PollingCmd return codes and the reader's OK status byte, as one form names them.</summary>
+        public enum RET_FLAG
+        {
+            EXCHANGE_LANRELIX_OK = 1,
+            FUNC_FAIL = 0,
+            EXCHANGE_LANRELIX_NODATA_RESPONSE = -1,
+            EXCHANGE_LANRELIX_TX_DATAPACK_NOTCORRECT = -2,
+            EXCHANGE_LANRELIX_RX_DATAPACK_NOTCORRECT = -3
+        }
+        public enum AS3993_CONSTANTS
+        {
+            RSP_OK = 0x01
+        }
+
         #region --------------------Define operation mode
         public enum OperationMode
         {
@@ -1041,5 +1075,44 @@ namespace WindowsApplication1
             return (1);
         }
         #endregion Customer Command Set
+    }
+
+    /// <summary>
+    /// One slot of a 16-slot inventory reply. The sizes bound what the parser stores: 8 UID bytes
+    /// and 32 error bytes.
+    /// </summary>
+    public class SubPck_Inventory16Slot
+    {
+        internal byte SubResp;
+        internal byte DSFID;
+        internal byte[] UID8Bytes;
+        internal byte[] ErrData;
+        public byte ErrDatalen;
+
+        public SubPck_Inventory16Slot()
+        {
+            SubResp = 0x00;
+            DSFID = 0x00;
+            UID8Bytes = new byte[8];
+            ErrData = new byte[32];
+            ErrDatalen = 0;
+        }
+    }
+
+    /// <summary>
+    /// One block of a read-multiple-blocks reply: its security byte and up to 32 data bytes.
+    /// </summary>
+    public class SubPck_ReadMultipleBlocks
+    {
+        internal byte BlockSecurity;
+        internal byte[] BlockData;
+        public byte BlockDataLen;
+
+        public SubPck_ReadMultipleBlocks()
+        {
+            BlockSecurity = 0x00;
+            BlockData = new byte[32];
+            BlockDataLen = 0;
+        }
     }
 }

@@ -21,6 +21,34 @@ namespace WindowsApplication1
         public enum SpeedRx_43B { Spd_106Kb, Spd_212Kb, Spd_424Kb, Spd_848Kb };
         internal RichTextBox TextBoxLog;
         internal ComboBox ComboBox_RF_Power;
+
+        /// <summary>Return codes of PollingCmd (ClassCommu.PollingCmd).</summary>
+        public enum PollingReturn
+        {
+            POLLING_Retcd_NormalEnd = 1,
+            POLLING_Retcd_PollingFail = 0,
+            POLLING_Retcd_PollingNoRx = -1,
+            POLLING_Retcd_TxDataPckError = -2,
+            POLLING_Retcd_RxDataPckError = -3
+        }
+
+        /// <summary>PollingCmd return codes and the reader's OK status byte, as one form names them.</summary>
+        public enum RET_FLAG
+        {
+            EXCHANGE_LANRELIX_OK = 1,
+            FUNC_FAIL = 0,
+            EXCHANGE_LANRELIX_NODATA_RESPONSE = -1,
+            EXCHANGE_LANRELIX_TX_DATAPACK_NOTCORRECT = -2,
+            EXCHANGE_LANRELIX_RX_DATAPACK_NOTCORRECT = -3
+        }
+        public enum AS3993_CONSTANTS
+        {
+            RSP_OK = 0x01
+        }
+        public enum TransparentCmd
+        {
+            RESP_OK = 0x01
+        }
         /// <summary>
         /// One CRC engine is built with the 0x4807 parameter and shared by every frame built here,
         /// so the update, read and compare helpers all use the same checksum.

@@ -195,10 +195,10 @@ namespace WindowsApplication1
 
 
             // 1. Config for Cmd.
-            LANRELIX_FELICA.TYPECONFIG_Setup_CONVTX(out tx_length, ref tx_buff, out tx_pckLenInBytes);
+            LANRELIX_FELICA.TYPECONFIG_Setup_CONVTX(ref tx_length, ref tx_buff, ref tx_pckLenInBytes);
 
             // 3. Send CONVCMD.
-            rtnVal = LANRELIX_FELICA.PollingCmd(tx_length, tx_buff, tx_pckLenInBytes, out rx_length, out rx_buff, out rx_pckLenInBytes);
+            rtnVal = LANRELIX_FELICA.PollingCmd(tx_length, tx_buff, tx_pckLenInBytes, ref rx_length, ref rx_buff, ref rx_pckLenInBytes);
 
             // 4. get result for Buffer
             switch (rtnVal)
@@ -249,13 +249,13 @@ namespace WindowsApplication1
             // Speed.
             byte spd = 0;
 
-            LANRELIX_FELICA.ASTFUNC_CONV_SpeedTXRX((ClassLANRELIX_FELICA.SpeedTx)comboBox_SpeedTX_WR.SelectedIndex, (ClassLANRELIX_FELICA.SpeedRx)comboBox_SpeedRX_WR.SelectedIndex, out spd);
+            LANRELIX_FELICA.ASTFUNC_CONV_SpeedTXRX((ClassLANRELIX_FELICA.SpeedTx)comboBox_SpeedTX_WR.SelectedIndex, (ClassLANRELIX_FELICA.SpeedRx)comboBox_SpeedRX_WR.SelectedIndex, ref spd);
 
             // 1. Config for Cmd.
-            LANRELIX_FELICA.TYPECONFIG_SetSpeed_CONVTX(spd, out tx_length, ref tx_buff, out tx_pckLenInBytes);
+            LANRELIX_FELICA.TYPECONFIG_SetSpeed_CONVTX(spd, ref tx_length, ref tx_buff, ref tx_pckLenInBytes);
 
             // 4. Send CONVCMD.
-            rtnVal = LANRELIX_FELICA.PollingCmd(tx_length, tx_buff, tx_pckLenInBytes, out rx_length, out rx_buff, out rx_pckLenInBytes);
+            rtnVal = LANRELIX_FELICA.PollingCmd(tx_length, tx_buff, tx_pckLenInBytes, ref rx_length, ref rx_buff, ref rx_pckLenInBytes);
 
             // 5. get result for Buffer
             switch (rtnVal)
@@ -300,10 +300,10 @@ namespace WindowsApplication1
             int rtnVal = 0;
 
             // 1. Config for Cmd.
-            LANRELIX_FELICA.TYPECONFIG_GetSpeed_CONVTX(out tx_length, ref tx_buff, out tx_pckLenInBytes);
+            LANRELIX_FELICA.TYPECONFIG_GetSpeed_CONVTX(ref tx_length, ref tx_buff, ref tx_pckLenInBytes);
 
             // 4. Send CONVCMD.
-            rtnVal = LANRELIX_FELICA.PollingCmd(tx_length, tx_buff, tx_pckLenInBytes, out rx_length, out rx_buff, out rx_pckLenInBytes);
+            rtnVal = LANRELIX_FELICA.PollingCmd(tx_length, tx_buff, tx_pckLenInBytes, ref rx_length, ref rx_buff, ref rx_pckLenInBytes);
 
             // 5. get result for Buffer
             switch (rtnVal)
@@ -345,7 +345,7 @@ namespace WindowsApplication1
             {
                 // OK, get spd.
                 spd = 0;
-                rtnVal = LANRELIX_FELICA.TYPECONFIG_GetSpeed_CONVRX_OK(rx_buff, rx_pckLenInBytes, out spd);
+                rtnVal = LANRELIX_FELICA.TYPECONFIG_GetSpeed_CONVRX_OK(rx_buff, rx_pckLenInBytes, ref spd);
 
                 if (rtnVal == 1)
                 {
@@ -354,7 +354,7 @@ namespace WindowsApplication1
 
 
                     // Convert spd.
-                    LANRELIX_FELICA.ASTFUNC_REVERT_SpeedTXRX(spd, out clsSpeedTx, out clsSpeedRx);
+                    LANRELIX_FELICA.ASTFUNC_REVERT_SpeedTXRX(spd, ref clsSpeedTx, ref clsSpeedRx);
 
                     // Set Spd UI.
                     comboBox_SpeedTX_RD.SelectedIndex = (byte)clsSpeedTx;

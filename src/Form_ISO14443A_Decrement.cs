@@ -104,8 +104,7 @@ namespace WindowsApplication1
 			}
 
 
-			// The build result is not checked before it is replaced by the PollingCmd result.
-			Result = LANRELIX_ISO14443A.TYPEMIFARE_A_Decrement_CONVTX  (Block_Num , value_ , ref CmdType, ref TXBuffer ,  ref TXLength );
+			LANRELIX_ISO14443A.TYPEMIFARE_A_Decrement_CONVTX  (Block_Num , value_ , ref CmdType, ref TXBuffer ,  ref TXLength );
 			Result = LANRELIX_ISO14443A.PollingCmd(  CmdType, 
 				TXBuffer , TXLength , 
 				ref RXStatus  , ref RXBuffer, ref RXLength);

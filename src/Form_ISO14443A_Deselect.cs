@@ -127,16 +127,16 @@ namespace WindowsApplication1
             this.richTextBox_Resp.Refresh();
 
 			// The builder takes no parameters, so every run sends the same frame.
-			LANRELIX_ISO14443A.TYPESTD_A_Deselect_CONVTX(out iLen_ExpectRecv,
-										out bSendCmd,
-										out iLen_SendCmd);
+			LANRELIX_ISO14443A.TYPESTD_A_Deselect_CONVTX(ref iLen_ExpectRecv,
+										ref bSendCmd,
+										ref iLen_SendCmd);
 
 			iRet = LANRELIX_ISO14443A.PollingCmd(iLen_ExpectRecv,
 						bSendCmd,
 						iLen_SendCmd,
-						out iLen_RecvResp,
-						out bRecvResp,
-						out iLen_Recv);
+						ref iLen_RecvResp,
+						ref bRecvResp,
+						ref iLen_Recv);
 
 			switch(iRet)
 			{

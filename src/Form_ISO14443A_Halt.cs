@@ -48,9 +48,7 @@ namespace WindowsApplication1
 			
 			
 			
-			// The build result is overwritten without being checked; only the PollingCmd outcome
-			// is used below.
-			Result = LANRELIX_ISO14443A.TYPESTD_A_Halt_CONVTX( ref CmdType, ref TXBuffer ,  ref TXLength );
+			LANRELIX_ISO14443A.TYPESTD_A_Halt_CONVTX( ref CmdType, ref TXBuffer ,  ref TXLength );
 			Result = LANRELIX_ISO14443A.PollingCmd(  CmdType, 
 				TXBuffer , TXLength , 
 				ref RXStatus  , ref RXBuffer, ref RXLength);

@@ -280,9 +280,7 @@ namespace WindowsApplication1
 			}
 
 			
-			// The build result is overwritten without being checked; only the PollingCmd code
-			// decides the log line and whether the reply is parsed.
-			Result = LANRELIX_ISO14443A.TYPEMIFARE_A_Increment_CONVTX(Block_Num , value_ , ref CmdType, ref TXBuffer ,  ref TXLength );
+			LANRELIX_ISO14443A.TYPEMIFARE_A_Increment_CONVTX(Block_Num , value_ , ref CmdType, ref TXBuffer ,  ref TXLength );
 			Result = LANRELIX_ISO14443A.PollingCmd(  CmdType, 
 				TXBuffer , TXLength , 
 				ref RXStatus  , ref RXBuffer, ref RXLength);

@@ -65,24 +65,24 @@ namespace WindowsApplication1
 
 
             //灌计ㄧ计盢甶PPSS秖PPS0ㄓ
-            LANRELIX_ISO14443A.ASTFUNC_CONV_PPSS((ClassLANRELIX_ISO14443A.CID)Combobox_CID.SelectedIndex, out PPSS);
+            LANRELIX_ISO14443A.ASTFUNC_CONV_PPSS((ClassLANRELIX_ISO14443A.CID)Combobox_CID.SelectedIndex, ref PPSS);
             // PPSS comes from the CID choice, PPS0 from the Transmit PPS1 box, and PPS1 from DSI
             // and DRI. Each list index is cast straight to its enum, so item order must follow
             // enum order.
-            LANRELIX_ISO14443A.ASTFUNC_CONV_PPS0(Checkbox_TransmitPPS1.Checked, out PPS0);
-            LANRELIX_ISO14443A.ASTFUNC_CONV_PPS1((ClassLANRELIX_ISO14443A.DSI)Combobox_DSI.SelectedIndex, (ClassLANRELIX_ISO14443A.DRI)Combobox_DRI.SelectedIndex, out PPS1);
+            LANRELIX_ISO14443A.ASTFUNC_CONV_PPS0(Checkbox_TransmitPPS1.Checked, ref PPS0);
+            LANRELIX_ISO14443A.ASTFUNC_CONV_PPS1((ClassLANRELIX_ISO14443A.DSI)Combobox_DSI.SelectedIndex, (ClassLANRELIX_ISO14443A.DRI)Combobox_DRI.SelectedIndex, ref PPS1);
 
             // The frame is built only from the three bytes computed above.
             LANRELIX_ISO14443A.TYPESTD_A_PPS_CONVTX
                 (PPSS, PPS0, PPS1,
-                out SndLen, out SndBuf, out SndRealLen);
+                ref SndLen, ref SndBuf, ref SndRealLen);
 
             //龄rsandそ临tx_len篇扁瓜ㄢ础passおㄓㄓ
 
             //ㄇ⊿
             retu = LANRELIX_ISO14443A.PollingCmd(
                 SndLen, SndBuf, SndRealLen,
-                out RcvLen, out RcvBuf, out RcvRealLen);
+                ref RcvLen, ref RcvBuf, ref RcvRealLen);
 
             // Codes 1, 0, -1, -2 and -3 each append one log line, and any other code logs nothing.
             // Only 1 goes on to parse the reply.
@@ -130,7 +130,7 @@ namespace WindowsApplication1
             if (RcvBuf[0] == 0x01)
             {
                 Byte Var = 0;
-                retu = LANRELIX_ISO14443A.TYPESTD_A_PPS_CONVRX_OK(RcvBuf, RcvRealLen, out Var);
+                retu = LANRELIX_ISO14443A.TYPESTD_A_PPS_CONVRX_OK(RcvBuf, RcvRealLen, ref Var);
                 if (retu == 1)
                 {
                     ClassLANRELIX_ISO14443A.CID myvar = ClassLANRELIX_ISO14443A.CID.ID0;;
@@ -140,7 +140,7 @@ namespace WindowsApplication1
                     // is turned back into a CID by the other ASTFUNC_CONV_PPSS overload.
                     mystr = mystr + "PPSS> " + Convert.ToString(PPSS, 16).ToUpper().PadLeft(2, '0') + " - ";
 
-                    LANRELIX_ISO14443A.ASTFUNC_CONV_PPSS(PPSS, out myvar);
+                    LANRELIX_ISO14443A.ASTFUNC_CONV_PPSS(PPSS, ref myvar);
                     mystr = mystr + "CID = " + myvar.ToString(); 
                     mystr = mystr + "\r\n";
                     retu = 1;

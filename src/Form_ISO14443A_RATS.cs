@@ -39,21 +39,21 @@ namespace WindowsApplication1
 			// the lists must match the enum order.
 			LANRELIX_ISO14443A.ASTFUNC_CONV_PARAM((ClassLANRELIX_ISO14443A.FSD)this.Combobox_FSD.SelectedIndex,
 										(ClassLANRELIX_ISO14443A.CID)this.Combobox_CID.SelectedIndex,
-										out bCmdPara);
+										ref bCmdPara);
 
 			// The builder replaces bSendCmd and sets the expected reply length, so the 256-byte
 			// array allocated above is not what gets sent.
 			LANRELIX_ISO14443A.TYPESTD_A_RATS_CONVTX(bCmdPara,
-											out iLen_ExpectRecv,
-											out bSendCmd,
-											out iLen_SendCmd);
+											ref iLen_ExpectRecv,
+											ref bSendCmd,
+											ref iLen_SendCmd);
 
 			iRet = LANRELIX_ISO14443A.PollingCmd(iLen_ExpectRecv,
 						bSendCmd,
 						iLen_SendCmd,
-						out iLen_RecvResp,
-						out bRecvResp,
-						out iLen_Recv);
+						ref iLen_RecvResp,
+						ref bRecvResp,
+						ref iLen_Recv);
 
 			// Codes outside 1 to -3 add nothing to the log, but the caret is still moved to the
 			// end below.
@@ -95,7 +95,7 @@ namespace WindowsApplication1
 					
 					iRet = LANRELIX_ISO14443A.TYPESTD_A_RATS_CONVRX_OK(bRecvResp,
 														iLen_Recv,
-														out ATSPck)	;
+														ref ATSPck)	;
 					if(iRet == 1)
 					{
 						szDisplay = "Response> 01 - Resp OK\r\n";
@@ -135,13 +135,13 @@ namespace WindowsApplication1
 							szDisplay += "\r\n";		
 
 							LANRELIX_ISO14443A.ASTFUNC_CONV_TA(ATSPck.TA,
-								out bSupport_106kbit_TypeA_PICC_To_PCD, 
-								out bSupport_848kbit_TypeA_PICC_To_PCD,
-								out bSupport_424kbit_TypeA_PICC_To_PCD,
-								out bSupport_212kbit_TypeA_PICC_To_PCD,
-								out bSupport_848kbit_TypeA_PCD_To_PICC,
-								out bSupport_424kbit_TypeA_PCD_To_PICC,
-								out bSupport_212kbit_TypeA_PCD_To_PICC);
+								ref bSupport_106kbit_TypeA_PICC_To_PCD, 
+								ref bSupport_848kbit_TypeA_PICC_To_PCD,
+								ref bSupport_424kbit_TypeA_PICC_To_PCD,
+								ref bSupport_212kbit_TypeA_PICC_To_PCD,
+								ref bSupport_848kbit_TypeA_PCD_To_PICC,
+								ref bSupport_424kbit_TypeA_PCD_To_PICC,
+								ref bSupport_212kbit_TypeA_PCD_To_PICC);
 										
 							szDisplay += "    Tag Tx Bit Rate - ";
 							if(bSupport_106kbit_TypeA_PICC_To_PCD) szDisplay += "106kbit ";
@@ -171,8 +171,8 @@ namespace WindowsApplication1
 							szDisplay += "\r\n";		
 
                             LANRELIX_ISO14443A.ASTFUNC_CONV_TB(ATSPck.TB,
-							                            out fwt,
-							                            out sfgt);
+							                            ref fwt,
+							                            ref sfgt);
 										
 							szDisplay += "    Frame Waiting time - ";
 							szDisplay += fwt.ToString();
@@ -197,8 +197,8 @@ namespace WindowsApplication1
 							// The decoder's out parameters are in NAD-then-DID order; the DID flag
 							// is what gets shown as CID support.
 							LANRELIX_ISO14443A.ASTFUNC_CONV_TC(ATSPck.TC,
-								out bSupport_NAD,
-								out bSupport_DID);
+								ref bSupport_NAD,
+								ref bSupport_DID);
 										
 							szDisplay += "    PICC - ";
 							

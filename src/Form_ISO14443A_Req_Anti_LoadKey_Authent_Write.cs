@@ -72,19 +72,19 @@ namespace WindowsApplication1
 
 
             //D锣砞竚
-            retu = LANRELIX_ISO14443A.ConvertHexStr2ByteArray(Textbox_Key.Text.PadLeft(12, '0'), ref Key_Var, out Key_Var_Len);  //0欷瞷2欷8瞀┯匡莱布100蹦瞼1ㄏ0
+            retu = LANRELIX_ISO14443A.ConvertHexStr2ByteArray(Textbox_Key.Text.PadLeft(12, '0'), ref Key_Var, ref Key_Var_Len);  //0欷瞷2欷8瞀┯匡莱布100蹦瞼1ㄏ0
             // A failed conversion returns 0 before anything is sent, so neither the log nor the
             // response box gets a new line.
             if (retu != 1)
                 return 0;
 
             //D耎舱腹brock计
-            retu = LANRELIX_ISO14443A.ConvertHexStr2Byte(Textbox_BlockNum.Text.PadLeft(2, '0'), out BlockNum_Var);
+            retu = LANRELIX_ISO14443A.ConvertHexStr2Byte(Textbox_BlockNum.Text.PadLeft(2, '0'), ref BlockNum_Var);
             if (retu != 1)
                 return 0;
 
             //D耎举羛匡+КБ舱腹brock计
-            retu = LANRELIX_ISO14443A.ConvertHexStr2ByteArray(Textbox_SendBlockData.Text, ref SendBlockData_Var, out SendBlockData_Var_Len);
+            retu = LANRELIX_ISO14443A.ConvertHexStr2ByteArray(Textbox_SendBlockData.Text, ref SendBlockData_Var, ref SendBlockData_Var_Len);
             if (retu != 1)
                 return 0;
 
@@ -94,14 +94,14 @@ namespace WindowsApplication1
                 (ClassLANRELIX_ISO14443A.CollisionMarkValue)Combobox_CollMaskVal.SelectedIndex,
                 (ClassLANRELIX_ISO14443A.SelectKey)Combobox_SelectKey.SelectedIndex,
                 Key_Var, BlockNum_Var,SendBlockData_Var,  
-                out SndLen, out SndBuf, out SndRealLen);
+                ref SndLen, ref SndBuf, ref SndRealLen);
 
             //龄rsandそ临tx_len篇扁瓜ㄢ础passおㄓㄓ
 
             //ㄇ⊿
             retu = LANRELIX_ISO14443A.PollingCmd(
                 SndLen, SndBuf, SndRealLen,
-                out RcvLen, out RcvBuf, out RcvRealLen);
+                ref RcvLen, ref RcvBuf, ref RcvRealLen);
 
             // Codes 1, 0, -1, -2 and -3 each append one log line, and any other code logs nothing.
             // Only 1 goes on to parse the reply.
@@ -153,7 +153,7 @@ namespace WindowsApplication1
                 // The UID is shown as 8 hex digits without dashes, so bytes 1A 2B 3C 4D give
                 // "1A2B3C4D".
                 Byte[] UID_48bit_Var = new Byte[4];
-                retu = LANRELIX_ISO14443A.TYPEMIFARECombo_A_Req_Anti_LoadKey_Authent_CONVRX_OK(RcvBuf, RcvRealLen, out UID_48bit_Var);
+                retu = LANRELIX_ISO14443A.TYPEMIFARECombo_A_Req_Anti_LoadKey_Authent_CONVRX_OK(RcvBuf, RcvRealLen, ref UID_48bit_Var);
                 if (retu == 1)
                 {
                     //SavedUID

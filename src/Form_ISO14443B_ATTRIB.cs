@@ -147,13 +147,13 @@ namespace WindowsApplication1
             }
             else
             {
-                LANRELIX_ISO14443B.ASTFUNC_CONV_Param1((ClassSP_ISO14443B.TR0)Combobox_TR0.SelectedIndex, (ClassSP_ISO14443B.TR1)Combobox_TR1.SelectedIndex, Checkbox_DisableEOF.Checked, Checkbox_DisableSOF.Checked, out Param1);
+                LANRELIX_ISO14443B.ASTFUNC_CONV_Param1((ClassSP_ISO14443B.TR0)Combobox_TR0.SelectedIndex, (ClassSP_ISO14443B.TR1)Combobox_TR1.SelectedIndex, Checkbox_DisableEOF.Checked, Checkbox_DisableSOF.Checked, ref Param1);
   
-                LANRELIX_ISO14443B.ASTFUNC_CONV_Param2((ClassSP_ISO14443B.SpeedTx)comboBox_SpeedTX.SelectedIndex, (ClassSP_ISO14443B.SpeedRx)comboBox_SpeedRX.SelectedIndex, (ClassSP_ISO14443B.MaxFrameSize)Combobox_MaxFrameSize.SelectedIndex, out Param2);
+                LANRELIX_ISO14443B.ASTFUNC_CONV_Param2((ClassSP_ISO14443B.SpeedTx)comboBox_SpeedTX.SelectedIndex, (ClassSP_ISO14443B.SpeedRx)comboBox_SpeedRX.SelectedIndex, (ClassSP_ISO14443B.MaxFrameSize)Combobox_MaxFrameSize.SelectedIndex, ref Param2);
 
-                LANRELIX_ISO14443B.ASTFUNC_CONV_Param3(Checkbox_Compliant4.Checked, out Param3);
+                LANRELIX_ISO14443B.ASTFUNC_CONV_Param3(Checkbox_Compliant4.Checked, ref Param3);
 
-                LANRELIX_ISO14443B.ASTFUNC_CONV_Param4((ClassSP_ISO14443B.CID)comboBox_SendCID.SelectedIndex, out Param4);
+                LANRELIX_ISO14443B.ASTFUNC_CONV_Param4((ClassSP_ISO14443B.CID)comboBox_SendCID.SelectedIndex, ref Param4);
             }
 
             // The four bytes are written back as two-digit uppercase hex. The boxes then always
@@ -176,11 +176,11 @@ namespace WindowsApplication1
             // Tx-Buffer
             HighLayerLength = (byte)HighLayerLengthMax;
             LANRELIX_ISO14443B.TYPESTD_B_ATTRIB_CONVTX(PUPI, Param1, Param2, Param3, Param4, HigherLayer, HighLayerLength,
-                                               out TxPackingBufferCount, out TxPackingBufferProcess, out TxPackingBuffer_Length);
+                                               ref TxPackingBufferCount, ref TxPackingBufferProcess, ref TxPackingBuffer_Length);
 
             // Send data
             result = LANRELIX_ISO14443B.PollingCmd(TxPackingBufferCount, TxPackingBufferProcess, TxPackingBuffer_Length,
-                                               out RxReceiveBufferCount, out RxReceiveBufferProcess, out RxReceiveBuffer_Length);
+                                               ref RxReceiveBufferCount, ref RxReceiveBufferProcess, ref RxReceiveBuffer_Length);
 
             // Any code not listed here adds nothing to the log.
             switch (result)
@@ -214,7 +214,7 @@ namespace WindowsApplication1
                     MaximumBufferLength = ClassSP_ISO14443B.MBL.No_Information;
                     CardID = ClassSP_ISO14443B.CID.ID0;
 
-                    result = LANRELIX_ISO14443B.TYPESTD_B_ATTRIB_CONVRX_OK(RxReceiveBufferProcess, RxReceiveBuffer_Length, out MBLI_CID, out HigherLayerRx, out HigherLayerRx_Length);
+                    result = LANRELIX_ISO14443B.TYPESTD_B_ATTRIB_CONVRX_OK(RxReceiveBufferProcess, RxReceiveBuffer_Length, ref MBLI_CID, ref HigherLayerRx, ref HigherLayerRx_Length);
                     if (result != 1)
                     {
                         return 0;
@@ -222,7 +222,7 @@ namespace WindowsApplication1
                 
                     currentStatusString += "Response> 01 - Resp OK\r\n";
                     currentStatusString += "MBLI_CID> " + Convert.ToString(MBLI_CID, 16).ToUpper().PadLeft(2, '0') + "\r\n";
-                    LANRELIX_ISO14443B.ASTFUNC_CONV_MBLI_CID(MBLI_CID, out MaximumBufferLength, out CardID);
+                    LANRELIX_ISO14443B.ASTFUNC_CONV_MBLI_CID(MBLI_CID, ref MaximumBufferLength, ref CardID);
                     currentStatusString += "    Maximum Buffer length = " + MaximumBufferLength.ToString() + "\r\n";
                     // Printed without padding, so card id 10 shows as "A".
                     currentStatusString += "    Card Identifier = " + Convert.ToString((byte)CardID, 16).ToUpper() + "\r\n";

@@ -169,7 +169,7 @@ namespace WindowsApplication1
         {
             // This panel hides the UID field rather than disabling it as the kill panel does, yet
             // the text is still parsed.
-            if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.MT_ISO15693_ADDRESS_MODE)
+            if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.AddrMode)
             {
                 label_UID.Visible = true;
                 Textbox_SendUID.Visible = true;

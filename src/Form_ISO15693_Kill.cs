@@ -163,7 +163,7 @@ namespace WindowsApplication1
         private void ComboBox_OptMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Only Address Mode needs a UID, so the UID field is enabled only for that index.
-            if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.MT_ISO15693_ADDRESS_MODE)
+            if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.AddrMode)
             {
                 label_UID.Enabled = true;
                 Textbox_SendUID.Enabled = true;

@@ -133,7 +133,7 @@ namespace WindowsApplication1
 		{
 			// The UID box is visible only in addressed mode, though Run still converts its text in
 			// every mode.
-			if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.Addressed)
+			if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.AddrMode)
 			{
 				label_UID.Visible=true;
 				Textbox_SendUID.Visible=true;

@@ -137,7 +137,7 @@ namespace WindowsApplication1
 		{
 			// The UID entry is shown only for the addressed mode. In other modes it is hidden but
 			// still converted by Run.
-			if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.Addressed)
+			if (ComboBox_OptMode.SelectedIndex == (int)ClassLANRELIX_ISO15693.OperationMode.AddrMode)
 			{
 				label_UID.Visible=true;
 				Textbox_SendUID.Visible=true;

@@ -174,17 +174,17 @@ namespace WindowsApplication1
 			// The combo index is cast directly to TimeOutMode, so the list order must track the
 			// enum order.
 			LANRELIX_PICO.TYPESICCus_ActAll_CONVTX((ClassLANRELIX_PICO.TimeOutMode)this.Combobox_TimeoutMode.SelectedIndex,
-										out iLen_ExpectRecv,
-										out bSendCmd,
-										out iLen_SendCmd);
+										ref iLen_ExpectRecv,
+										ref bSendCmd,
+										ref iLen_SendCmd);
 
 
 			iRet = LANRELIX_PICO.PollingCmd(iLen_ExpectRecv,
 						bSendCmd,
 						iLen_SendCmd,
-						out iLen_RecvResp,
-						out bRecvResp,
-						out iLen_Recv);
+						ref iLen_RecvResp,
+						ref bRecvResp,
+						ref iLen_Recv);
 
 			switch(iRet)
 			{

@@ -1,0 +1,61 @@
+// The reader itself: its own commands, the RF field, and the tags in the field.
+using System;
+
+namespace Reader
+{
+    class Device
+    {
+        public const byte OK = 0x01;
+        public const byte ERR_UNKNOWN_CMD = 0x02;   // command word the stand-in does not know
+        public const byte ERR_FIELD_OFF = 0x03;     // tag command while the RF field is off
+        public const byte ERR_PARAM = 0x04;         // request data too short or out of range
+        public const byte ERR_NO_TAG = 0x05;        // no tag answered
+
+        public static readonly byte[] FirmwareVersion = { 0x01, 0x02, 0x03, 0x04 };
+
+        private byte deviceId;
+        private byte rfDriverMode;
+        public bool FieldOn = true;
+
+        public byte[] Answer(byte[] request)
+        {
+            ushort command = (ushort)((request[5] << 8) | request[6]);
+            byte[] data = new byte[request.Length - 8];
+            Array.Copy(request, 7, data, 0, data.Length);
+            return FrameReader.Reply(request, Handle(command, data));
+        }
+
+        public static byte[] Status(byte status, params byte[] payload)
+        {
+            byte[] reply = new byte[1 + payload.Length];
+            reply[0] = status;
+            payload.CopyTo(reply, 1);
+            return reply;
+        }
+
+        private byte[] Handle(ushort command, byte[] data)
+        {
+            switch (command)
+            {
+                case 0x0004: return Status(OK, FirmwareVersion);
+                case 0x0001:
+                    if (data.Length != 1) return Status(ERR_PARAM);
+                    deviceId = data[0];
+                    return Status(OK);
+                case 0x0000: return Status(OK, deviceId);
+                case 0x0041:
+                    if (data.Length != 1 || data[0] > 3) return Status(ERR_PARAM);
+                    rfDriverMode = data[0];
+                    return Status(OK);
+                case 0x0040: return Status(OK, rfDriverMode);
+                case 0x0120:
+                case 0x0122:
+                case 0x0124:
+                    return Status(OK);
+                case 0x0130: FieldOn = true; return Status(OK);
+                case 0x0131: FieldOn = false; return Status(OK);
+            }
+            return Status(ERR_UNKNOWN_CMD);
+        }
+    }
+}
