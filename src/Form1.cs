@@ -101,6 +101,7 @@ namespace WindowsApplication1
             oPENPORTToolStripMenuItem.Click += new EventHandler(oPENPORTToolStripMenuItem_Clicked);
             oPENPORTToolStripMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(oPENPORTToolStripMenuItem_DropDownItemClicked);
             cLOSEPORTToolStripMenuItem.Click += new EventHandler(cLOSEPORTToolStripMenuItem_Clicked);
+            panel_ISO15693.MouseWheel += new MouseEventHandler(panel1_ISO15693_MouseWheel);
             
             // checkBox_EncapPck is disabled and hidden by the designer, so wrapped mode is fixed
             // on here and the user cannot change it from this window.

@@ -67,7 +67,7 @@ namespace Tests
         public void StopReader()
         {
             if (reader == null) return;
-            reader.Kill();
+            Process.Start("kill", reader.Id.ToString()).WaitForExit();
             reader.WaitForExit();
             reader = null;
             for (int i = 0; i < 100 && File.Exists(Port); i++) Thread.Sleep(50);
