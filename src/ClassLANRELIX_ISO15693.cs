@@ -854,6 +854,7 @@ namespace WindowsApplication1
                     {
                         BlockCnt = RxDataPck[Ptr++];
                         iCnt++;
+                        ReturnMySubPck[SlotNumber].ErrDatalen = BlockCnt;
                         for (i = 0; i < BlockCnt; i++) ReturnMySubPck[SlotNumber].ErrData[i] = RxDataPck[Ptr + i];
                         iCnt += (i);
                         Ptr += (i);

@@ -73,6 +73,15 @@ namespace Tests
             for (int i = 0; i < 100 && File.Exists(Port); i++) Thread.Sleep(50);
         }
 
+        /// <summary>A fresh stand-in (its tags as new), with the port closed and opened again.</summary>
+        public void RestartReader()
+        {
+            Do(() => ((ToolStripMenuItem)Field(Form, "cLOSEPORTToolStripMenuItem")).PerformClick());
+            StopReader();
+            StartReader();
+            Assert.Empty(OpenPort(Port));
+        }
+
         public T Do<T>(Func<T> f) { return (T)Form.Invoke(f); }
         public void Do(Action a) { Form.Invoke(a); }
 
@@ -143,7 +152,14 @@ namespace Tests
 
         public string Log { get { return Do(() => Find(Form, "richTextBox_CommLog").Text); } }
         public void ClearLog() { Do(() => Find(Form, "richTextBox_CommLog").Text = ""); }
-        public void Click(string name) { Do(() => ((Button)Find(Form, name)).PerformClick()); }
+        /// <summary>Clicks a button, bringing its tab to the front first: buttons on a hidden tab do not click.</summary>
+        public void Click(string name) { Do(() => { Control b = Find(Form, name); ShowTab(b); ((Button)b).PerformClick(); }); }
+
+        public static void ShowTab(Control c)
+        {
+            for (Control p = c; p != null; p = p.Parent)
+                if (p is TabPage) ((TabControl)p.Parent).SelectedTab = (TabPage)p;
+        }
         public void Set(string name, string text) { Do(() => Find(Form, name).Text = text); }
     }
 

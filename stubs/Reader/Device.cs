@@ -10,12 +10,17 @@ namespace Reader
         public const byte ERR_FIELD_OFF = 0x03;     // tag command while the RF field is off
         public const byte ERR_PARAM = 0x04;         // request data too short or out of range
         public const byte ERR_NO_TAG = 0x05;        // no tag answered
+        public const byte ERR_LOCKED = 0x06;        // the tag refused a write to a locked part
+        public const byte ERR_AUTH = 0x07;          // wrong password, kill code or key
 
         public static readonly byte[] FirmwareVersion = { 0x01, 0x02, 0x03, 0x04 };
 
         private byte deviceId;
         private byte rfDriverMode;
         public bool FieldOn = true;
+        // One stored speed byte per protocol family (the command word's high byte).
+        private readonly byte[] speeds = new byte[256];
+        private readonly Iso15693Tag iso15693 = new Iso15693Tag();
 
         public byte[] Answer(byte[] request)
         {
@@ -54,7 +59,22 @@ namespace Reader
                     return Status(OK);
                 case 0x0130: FieldOn = true; return Status(OK);
                 case 0x0131: FieldOn = false; return Status(OK);
+                case 0x0DC2: return Status(OK);
             }
+            int family = command >> 8;
+            if (family < 0x0A || family > 0x0D) return Status(ERR_UNKNOWN_CMD);
+            // Each tab's configuration words: Setup turns the field on, then set and get speed.
+            switch (command & 0xFF)
+            {
+                case 0x00: FieldOn = true; return Status(OK);
+                case 0x01:
+                    if (data.Length != 1) return Status(ERR_PARAM);
+                    speeds[family] = data[0];
+                    return Status(OK);
+                case 0x02: return Status(OK, speeds[family]);
+            }
+            if (!FieldOn) return Status(ERR_FIELD_OFF);
+            if (family == 0x0D) return iso15693.Handle(command, data);
             return Status(ERR_UNKNOWN_CMD);
         }
     }
