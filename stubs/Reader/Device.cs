@@ -21,6 +21,7 @@ namespace Reader
         // One stored speed byte per protocol family (the command word's high byte).
         private readonly byte[] speeds = new byte[256];
         private readonly Iso15693Tag iso15693 = new Iso15693Tag();
+        private readonly Iso14443ACard iso14443A = new Iso14443ACard();
 
         public byte[] Answer(byte[] request)
         {
@@ -75,6 +76,7 @@ namespace Reader
             }
             if (!FieldOn) return Status(ERR_FIELD_OFF);
             if (family == 0x0D) return iso15693.Handle(command, data);
+            if (family == 0x0A) return iso14443A.Handle(command, data);
             return Status(ERR_UNKNOWN_CMD);
         }
     }
