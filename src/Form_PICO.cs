@@ -50,6 +50,9 @@ namespace WindowsApplication1
         Form_PICO_Halt vForm_PICO_Halt = new Form_PICO_Halt();
         Form_PICO_Read vForm_PICO_Read = new Form_PICO_Read();
         Form_PICO_Read4 vForm_PICO_Read4 = new Form_PICO_Read4();
+        Form_PICO_Update vForm_PICO_Update = new Form_PICO_Update();
+        Form_PICO_Detect vForm_PICO_Detect = new Form_PICO_Detect();
+        Form_PICO_Act vForm_PICO_Act = new Form_PICO_Act();
         Form_PICO_TransparentWithCRC vForm_PICO_TransparentWithCRC = new Form_PICO_TransparentWithCRC();
         Form_PICO_TransparentWithoutCRC vForm_PICO_TransparentWithoutCRC = new Form_PICO_TransparentWithoutCRC();
 
@@ -493,6 +496,9 @@ namespace WindowsApplication1
             Al_AstCmd.Add(new ClassAstCmd(PICOStandard, "HALT", "Halt Command", vForm_PICO_Halt));
             Al_AstCmd.Add(new ClassAstCmd(PICOStandard, "READ", "Read Command", vForm_PICO_Read));
             Al_AstCmd.Add(new ClassAstCmd(PICOStandard, "READ4", "Read4 Command", vForm_PICO_Read4));
+            Al_AstCmd.Add(new ClassAstCmd(PICOStandard, "UPDATE", "Update Command", vForm_PICO_Update));
+            Al_AstCmd.Add(new ClassAstCmd(PICOStandard, "DETECT", "Detect Command", vForm_PICO_Detect));
+            Al_AstCmd.Add(new ClassAstCmd(PICOStandard, "ACT", "Active Command", vForm_PICO_Act));
 
             //specail Command
             Al_AstCmd.Add(new ClassAstCmd(PICOSpecial, "-----Special Command------", PICONone, vForm_blank));

@@ -141,7 +141,7 @@ namespace WindowsApplication1
 
 
             // Convert Transparent Without CRC
-            LANRELIX_PICO.TYPESICCus_ActAll_CONVTX(
+            LANRELIX_PICO.TYPESICCus_Act_CONVTX(
                 (ClassLANRELIX_PICO.TimeOutMode)Combobox_TimeoutMode.SelectedIndex,
                 ref TimeOut, ref SendBuf, ref SendLen);
 

@@ -1,5 +1,6 @@
 // The reader itself: its own commands, the RF field, and the tags in the field.
 using System;
+using System.Linq;
 
 namespace Reader
 {
@@ -22,6 +23,9 @@ namespace Reader
         private readonly byte[] speeds = new byte[256];
         private readonly Iso15693Tag iso15693 = new Iso15693Tag();
         private readonly Iso14443ACard iso14443A = new Iso14443ACard();
+        private readonly Iso14443BCard iso14443B = new Iso14443BCard();
+        private readonly PicoTag pico = new PicoTag();
+        private readonly FelicaCard felica = new FelicaCard();
 
         public byte[] Answer(byte[] request)
         {
@@ -75,9 +79,20 @@ namespace Reader
                 case 0x02: return Status(OK, speeds[family]);
             }
             if (!FieldOn) return Status(ERR_FIELD_OFF);
-            if (family == 0x0D) return iso15693.Handle(command, data);
-            if (family == 0x0A) return iso14443A.Handle(command, data);
-            return Status(ERR_UNKNOWN_CMD);
+            // PicoTag frames share the ISO15693 and ISO14443B transparent words.
+            if ((command & 0xFE) == 0xC0 && (family == 0x0D || family == 0x0B))
+            {
+                byte[] raw = data.Skip(1).ToArray();
+                int op = PicoTag.Frame(raw);
+                if (op >= 0) return pico.Handle(op, raw);
+            }
+            switch (family)
+            {
+                case 0x0A: return iso14443A.Handle(command, data);
+                case 0x0B: return iso14443B.Handle(command, data);
+                case 0x0C: return felica.Handle(command, data);
+                default: return iso15693.Handle(command, data);
+            }
         }
     }
 }
