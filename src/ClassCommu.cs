@@ -294,6 +294,8 @@ namespace WindowsApplication1
             // If no prolem the XOR is equal to 0.
 
             // Check also the PCK length from the received.
+            if (BodyLen < 2)
+                return 0;
             PckLen = (UInt16)A[countCheck + 1];
             PckLen = (UInt16)(PckLen << 8);
             PckLen = (UInt16)(PckLen + (UInt16)A[countCheck + 2]);

@@ -84,6 +84,14 @@ namespace Tests
             Assert.Equal("", app.Log);
         }
 
+        [Fact]
+        public void ReplyCheckRefusesAReplyThatEndsAtItsSyncByte()
+        {
+            byte[] reply = { 0x00, 0xAA };
+            int count = reply.Length;
+            Assert.Equal(0, new ClassCommu().CheckRxPck(ref reply, ref count));
+        }
+
         [Theory]
         [InlineData("button_SendPck", "textBox_TXCmd", "textBox_TXDataPck")]
         [InlineData("button_SendPck_A", "textBox_TXCmd_A", "textBox_TXDataPck_A")]
