@@ -218,7 +218,7 @@ namespace WindowsApplication1
         }
         /// <summary>
         /// Resulting bit layout: TR0 in bits 7-6, TR1 in bits 5-4, EOF in bit 3, SOF in bit 2, and
-        /// bits 1-0 stay zero. A set bit means EOF/SOF is kept; passing true to Disable clears it.
+        /// bits 1-0 stay zero. A set bit means EOF/SOF is suppressed; passing true to Disable sets it.
         /// Enum values above 3 spill into the higher bits and are lost off the top.
         /// </summary>
         public void ASTFUNC_CONV_Param1(TR0 Tr0, TR1 Tr1, bool DisableEOF, bool DisableSOF, ref byte ReturnParam1) {
@@ -227,13 +227,13 @@ namespace WindowsApplication1
             ReturnParam1 <<= 2;
             ReturnParam1 |= (byte)Tr1;
             ReturnParam1 <<= 1;
-            if (DisableEOF == false)
+            if (DisableEOF == true)
                 ReturnParam1 |= 0x01;          
             ReturnParam1 <<= 1;  
-            if (DisableSOF == false)
+            if (DisableSOF == true)
                 ReturnParam1 |= 0x01;          
             // The final shift leaves the two low bits zero. For example, TR0=1, TR1=2, EOF and SOF
-            // both enabled gives 0x6C.
+            // both enabled gives 0x60.
             ReturnParam1 <<= 2;
         }
         /// <summary>

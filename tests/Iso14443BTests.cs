@@ -50,6 +50,13 @@ namespace Tests
             Assert.StartsWith("Response> 05 - Resp Err", tab.Run("B_Request", "Textbox_AFI", "00"));
             Assert.Contains("PUPI> " + Pupi, tab.Run("B_WakeUp", "Textbox_AFI", "00"));
             Assert.StartsWith("Response> 05 - Resp Err", tab.Run("B_ATTRIB", "checkBox_LoadSavedPUPI", false, "Textbox_SendPUPI", "01020304", "Textbox_SendHighLayer", ""));
+
+            // Param1 sets bit 3 to suppress EOF and bit 2 to suppress SOF; both are required by default.
+            app.ClearLog();
+            tab.Run("B_ATTRIB", "checkBox_LoadSavedPUPI", true, "Textbox_SendHighLayer", "", "Checkbox_DisableEOF", true);
+            tab.Run("B_ATTRIB", "checkBox_LoadSavedPUPI", true, "Textbox_SendHighLayer", "", "Checkbox_DisableEOF", false);
+            Assert.Contains("> 0B12 5E 6F 70 81 08 ", app.Log);
+            Assert.Contains("> 0B12 5E 6F 70 81 00 ", app.Log);
         }
 
         [Fact]
