@@ -454,9 +454,16 @@ namespace WindowsApplication1
             // resp	
             if (cmdbDAT_RX[0] == 0x01)
             {
-                // The block size is read as hex, so "10" means sixteen bytes per block; a non-hex
-                // entry throws here, after the tag has already answered.
-                byte BlockSizeLen = Convert.ToByte(textBox_BlockSize.Text, 16);
+                // The block size is read as hex, so "10" means sixteen bytes per block; an empty or
+                // non-hex entry stops here, after the tag has already answered.
+                byte BlockSizeLen = 0;
+                if (textBox_BlockSize.Text.Length == 0 ||
+                    LANRELIX_ISO15693.ConvertHexStr2Byte(textBox_BlockSize.Text.PadLeft(2, '0'), ref BlockSizeLen) != 1)
+                {
+                    richTextBox_Resp.Text = "Response> 01 - Resp OK\r\nWrong Block Size\r\n";
+                    richTextBox_Resp.Refresh();
+                    return 0;
+                }
                 SubPck_ReadMultipleBlocks[] cmdBlkData = new SubPck_ReadMultipleBlocks[32];
                 // Every slot is filled with an instance so the parser can write into entries
                 // without null checks; at most 32 blocks can be shown, which caps the usable count

@@ -101,6 +101,7 @@ namespace Tests
         {
             Assert.Equal(Ok, tab.Run("WriteMultipleBlocks", Addressed("Textbox_BlockAddr", "08", "Textbox_NumOfBlock", "01", "Textbox_BlockSize", "04",
                 "Textbox_SendDataMultiBlock", "0102030405060708")));
+            Assert.Equal(Ok + "Wrong Block Size\r\n", tab.Run("ReadMultipleBlocks", Addressed("Textbox_BlockAddr", "08", "Textbox_NumOfBlock", "01", "textBox_BlockSize", "XY", "Checkbox_Option_Flag", false)));
             string read = tab.Run("ReadMultipleBlocks", Addressed("Textbox_BlockAddr", "08", "Textbox_NumOfBlock", "01", "textBox_BlockSize", "04", "Checkbox_Option_Flag", false));
             Assert.Contains("order 0\r\nBlock Data> 01020304\r\n", read);
             Assert.Contains("order 1\r\nBlock Data> 05060708\r\n", read);
