@@ -160,6 +160,10 @@ namespace WindowsApplication1
                 return 0;
             }
 
+            whRcvRx.Reset();
+            IndexRx = 0;
+            RxCount = 0;
+            EnableRxFlagmentThread = 1;
             SerialPort1.Write(Tx);
 
             s32Ret = RunThreadRcvRx();
@@ -169,7 +173,7 @@ namespace WindowsApplication1
                 return -1;
             }
 
-            Rx = RxPck.ToString();
+            Rx = SerialPort1.Encoding.GetString(RxPck, 0, RxCount);
             return 1;
         }
 
@@ -213,6 +217,7 @@ namespace WindowsApplication1
             catch (Exception ex)
             {
                 PortOpen = 0;
+                whRcvRx.Set();
                 whLckTransferRx.Set();
                 return 0;
             }

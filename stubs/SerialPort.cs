@@ -25,6 +25,7 @@ namespace System.IO.Ports
         public int WriteTimeout { get; set; }
         public int ReadBufferSize { get; set; }
         public int WriteBufferSize { get; set; }
+        public Text.Encoding Encoding { get; set; } = Text.Encoding.ASCII;
         public event SerialDataReceivedEventHandler DataReceived;
 #pragma warning disable 67 // a file has no line errors to report
         public event SerialErrorReceivedEventHandler ErrorReceived;
@@ -103,7 +104,7 @@ namespace System.IO.Ports
 
         public void Write(string text)
         {
-            byte[] bytes = Text.Encoding.ASCII.GetBytes(text);
+            byte[] bytes = Encoding.GetBytes(text);
             Write(bytes, 0, bytes.Length);
         }
     }
