@@ -251,6 +251,7 @@ namespace WindowsApplication1
                 if (STDRxData[0] == 0x01)
                 {
                     s1 = "Response> 01 - Resp OK" + "\r\n";
+                    if (STDRxLen > 1) s1 += "Data> " + BitConverter.ToString(STDRxData, 1, STDRxLen - 1).Replace("-", "") + "\r\n";
                     result = 1;
                 }
                 else

@@ -65,7 +65,7 @@ namespace Tests
             app.ClearLog();
             Assert.StartsWith(Ok, tab.Run("B_TransparentWithCRC", "Textbox_TxRF", "05 00 08"));
             Assert.Contains("> 0BC0 01 50 5E 6F 70 81", app.Log);
-            Assert.StartsWith(Ok, tab.Run("B_TransparentWithoutCRC", "Textbox_TxRF", "05 10 00"));
+            Assert.StartsWith(Ok + "Data> 505E6F7081103CA501008175", tab.Run("B_TransparentWithoutCRC", "Textbox_TxRF", "05 10 00"));
             Assert.StartsWith("Response> 05 - Resp Err", tab.Run("B_TransparentWithCRC", "Textbox_TxRF", "1D 00"));
 
             tab.Run("B_ATTRIB", "checkBox_LoadSavedPUPI", false, "Textbox_SendPUPI", Pupi, "Textbox_SendHighLayer", "");
