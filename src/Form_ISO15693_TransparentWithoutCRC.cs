@@ -91,9 +91,11 @@ namespace WindowsApplication1 {
             #region Display Result Message to screen
             RespStr = "";
             #region ACK
-            // Only the status byte is shown; reply data after it is not displayed on success.
+            // Status byte is shown; any reply data after it follows as "Data".
             if (RxBuf_Data[0] == 0x01) {
                 RespStr = "Response> 01 - Resp OK\r\n";
+                if (RxBuf_Count > 1)
+                    RespStr += "Data> " + BitConverter.ToString(RxBuf_Data, 1, RxBuf_Count - 1).Replace("-", "") + "\r\n";
                 Retcd = 1;
             }
             #endregion

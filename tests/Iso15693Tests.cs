@@ -239,7 +239,7 @@ namespace Tests
             app.ClearLog();
             Assert.Equal(Ok, tab.Run("TransparentWithCRC", "Textbox_TxRF", "26 01 00"));
             Assert.Contains("> 0DC0 01 00 00 21 43 65 87 A9 CB 04 E0", app.Log);
-            Assert.Equal(Ok, tab.Run("TransparentWithoutCRC", "Textbox_TxRF", "22 20 " + Uid + " 07"));
+            Assert.Equal(Ok + "Data> 00DEADBEEF\r\n", tab.Run("TransparentWithoutCRC", "Textbox_TxRF", "22 20 " + Uid + " 07"));
             Assert.Contains("> 0DC1 01 00 DE AD BE EF", app.Log);
             Assert.StartsWith("Response> 05 - Resp Err", tab.Run("TransparentWithCRC", "Textbox_TxRF", "02 2B"));
             Assert.Equal(Ok, tab.Run("SendEOF"));
