@@ -786,8 +786,8 @@ namespace WindowsApplication1
 
             // The extra FSK register command is sent only after a successful speed set, and only
             // when the ISO15693 boxes show TX index 0 with RX index 1, the two-subcarrier choice.
-            // The condition reads the ISO15693 boxes even when the 43B boxes are the ones visible.
-            if ((comboBox_SpeedTX_56.SelectedIndex == 0) && (comboBox_SpeedRX_56.SelectedIndex == 1))
+            // The condition reads the ISO15693 boxes only while the mode is ISO15693.
+            if (LANRELIX_PICO.SetMode.Equals("ISO15693") && (comboBox_SpeedTX_56.SelectedIndex == 0) && (comboBox_SpeedRX_56.SelectedIndex == 1))
             {
                 LANRELIX_PICO.TYPECONFIG_SetRegiFSK_CONVTX(ref TX_Length, ref TX_Data, ref vmode);
                 result_Polling = LANRELIX_PICO.PollingCmd(TX_Length, TX_Data, vmode, ref RX_Length, ref RX_Data, ref RX_TX_Count);

@@ -52,9 +52,15 @@ namespace Tests
                     app.ClearLog();
                     Assert.Equal(Ok, tab.Run("ACTALL"));
                     Assert.Contains("> " + word + "C1 00 0A", app.Log);
+
+                    // The FSK register command follows SET only for the ISO15693 two-subcarrier choice.
+                    app.Do(() => ((ComboBox)App.Find(tab.Form, "comboBox_SpeedRX_56")).SelectedIndex = 1);
+                    tab.Click("button_Set_ConfigSpeed");
+                    Assert.Equal(iso15693, app.Log.Contains("> 0122 1B D0"));
+                    app.Do(() => ((ComboBox)App.Find(tab.Form, "comboBox_SpeedRX_56")).SelectedIndex = 0);
                 }
             }
-            finally { Mode(true); app.RestartReader(); }
+            finally { app.Do(() => ((ComboBox)App.Find(tab.Form, "comboBox_SpeedRX_56")).SelectedIndex = 0); Mode(true); app.RestartReader(); }
         }
 
         [Fact]
