@@ -230,6 +230,7 @@ namespace WindowsApplication1
 			if(RxDataPck[0] == 1) 
 			{
 				RespString = "Response> 01 - Resp OK\r\n";
+				if(countRxData > 1) RespString += "Data> " + BitConverter.ToString(RxDataPck, 1, countRxData -1).Replace("-", "") + "\r\n";
                 mystatus = 1;
 			}
 			else

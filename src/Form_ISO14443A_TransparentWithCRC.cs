@@ -232,6 +232,8 @@ namespace WindowsApplication1
             if (ucRxPkt[0] == (Int32)ClassLANRELIX_ISO14443A.ISO_14443A_RESP.RESP_OK)
             {
                 strTemp = "Response> " + "01" + " - Resp OK\r\n";
+                if (iRxPktLen > 1)
+                    strTemp += "Data> " + BitConverter.ToString(ucRxPkt, 1, iRxPktLen - 1).Replace("-", "") + "\r\n";
                 iResult = (Int32)ClassLANRELIX_ISO14443A.LANRELIX_HF_SDK_API.SUCCESS;
             }
             else

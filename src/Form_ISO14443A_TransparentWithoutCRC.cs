@@ -101,6 +101,8 @@ namespace WindowsApplication1
             if (DataPck[0] == 0x01)
             {
                 tempString = "Response> 01 - Resp OK\r\n";
+                if (countData > 1)
+                    tempString = tempString + "Data> " + BitConverter.ToString(DataPck, 1, (countData - 1)).Replace("-", "") + "\r\n";
                 result = 1;
             }
             else

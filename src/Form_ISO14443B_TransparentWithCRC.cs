@@ -88,6 +88,9 @@ namespace WindowsApplication1
 			if(RxDataPck[0]==1)
 			{
 				strRespMsg="Response> 01 - Resp OK\r\n";
+				if(RxDataPckLen>1)
+					strRespMsg+= "Data> "+System.BitConverter.ToString(RxDataPck,1,
+										RxDataPckLen-1).Replace("-","")+"\r\n";
 				stat=1;
 			}
 			else

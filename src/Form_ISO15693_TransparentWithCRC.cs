@@ -77,11 +77,12 @@ namespace WindowsApplication1
                 return FuncResult;        
        
             string TextVar   = "";
-            // On success only the status is shown, and any payload bytes after it are not
-            // displayed.
+            // On success the status is shown, followed by any payload bytes after it.
             if (aryData2_toTX[0] == 0x01)
             {
                 TextVar      = "Response> 01 - Resp OK\r\n";
+                if (aryData2_toTX_len > 1)
+                    TextVar += "Data> " + BitConverter.ToString(aryData2_toTX, 1, aryData2_toTX_len - 1).Replace("-", "") + "\r\n";
                 FuncResult   = 1;
             }
             else

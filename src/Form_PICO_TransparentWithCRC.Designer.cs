@@ -90,6 +90,8 @@ namespace WindowsApplication1
                     if (byRecvBuf[0] == (int)ClassLANRELIX_PICO.AS3993_CONSTANTS.RSP_OK)
                     {
                         s = "Response> 01 - Resp OK\r\n";
+                        if (iRecvBufLength > 1)
+                            s = s + "Data> " + BitConverter.ToString(byRecvBuf, 1, iRecvBufLength - 1).Replace("-", "") + "\r\n";
                         iRet = (int)ClassLANRELIX_PICO.RET_FLAG.EXCHANGE_LANRELIX_OK;
                     }
                     else

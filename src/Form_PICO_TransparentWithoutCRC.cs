@@ -95,10 +95,11 @@ namespace WindowsApplication1
 			if (Result!=1) return Result;
 
 			strLine = "" ;
-			// The first reply byte is the status; anything after it is shown only as error data.
+			// The first reply byte is the status; anything after it is shown as data or error data.
 			if (RxPck[0] == 0x01)
 			{
 				strLine = "Response> 01 - Resp OK\r\n";
+				if (RxPckLen>1) strLine += "Data> " + BitConverter.ToString(RxPck, 1, RxPckLen-1).Replace("-","") + "\r\n";
 				Result2 = 1;
 			}
 			else

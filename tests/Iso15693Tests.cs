@@ -237,7 +237,7 @@ namespace Tests
         {
             Assert.Equal(Ok, tab.Run("WriteSingleBlock", Addressed("Textbox_BlockAddr", "07", "Textbox_SendDataBlock", "DEADBEEF")));
             app.ClearLog();
-            Assert.Equal(Ok, tab.Run("TransparentWithCRC", "Textbox_TxRF", "26 01 00"));
+            Assert.Equal(Ok + "Data> 000021436587A9CB04E0\r\n", tab.Run("TransparentWithCRC", "Textbox_TxRF", "26 01 00"));
             Assert.Contains("> 0DC0 01 00 00 21 43 65 87 A9 CB 04 E0", app.Log);
             Assert.Equal(Ok + "Data> 00DEADBEEF\r\n", tab.Run("TransparentWithoutCRC", "Textbox_TxRF", "22 20 " + Uid + " 07"));
             Assert.Contains("> 0DC1 01 00 DE AD BE EF", app.Log);
