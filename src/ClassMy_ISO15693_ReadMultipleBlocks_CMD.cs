@@ -345,13 +345,13 @@ namespace WindowsApplication1
         /// </summary>
         public int Run()
         {
-            ushort cmdulDAT_TX_Len = 0;
+            ushort cmdulDAT_TX_Cmd = 0;
             byte[] cmdbDAT_TX = new byte[256];
-            int cmdDAT_TX_BitLen = 0;
+            int cmdDAT_TX_Len = 0;
 
-            ushort cmdulDAT_RX_Len = 0;                     // Received data
+            ushort cmdulDAT_RX_Cmd = 0;                     // Received cmd
             byte[] cmdbDAT_RX = new byte[256];
-            int cmdDAT_RX_BitLen = 0;
+            int cmdDAT_RX_Len = 0;
 
             int ret;
             byte cmdbProtocolExtFlag = 0;
@@ -410,15 +410,15 @@ namespace WindowsApplication1
                                                                 cmdbUID,                // bUID[],
                                                                 cmdAddr,
                                                                 (byte)(cmdNumBlock),    // Count - 1
-                                                                ref cmdulDAT_TX_Len,    // TX Len
-                                                                ref cmdbDAT_TX,         // TX cmd
-                                                                ref cmdDAT_TX_BitLen);  // TX len
+                                                                ref cmdulDAT_TX_Cmd,    // TX cmd
+                                                                ref cmdbDAT_TX,         // TX data
+                                                                ref cmdDAT_TX_Len);     // TX len
 
 
             // The returned code decides both the log line below and whether the reply is parsed;
             // codes outside 1 to -3 leave no log line.
-            ret = LANRELIX_ISO15693.PollingCmd(cmdulDAT_TX_Len, cmdbDAT_TX, cmdDAT_TX_BitLen,
-                                ref cmdulDAT_RX_Len, ref cmdbDAT_RX, ref cmdDAT_RX_BitLen);
+            ret = LANRELIX_ISO15693.PollingCmd(cmdulDAT_TX_Cmd, cmdbDAT_TX, cmdDAT_TX_Len,
+                                ref cmdulDAT_RX_Cmd, ref cmdbDAT_RX, ref cmdDAT_RX_Len);
 
             switch (ret)
             {
@@ -477,7 +477,7 @@ namespace WindowsApplication1
                 ret = LANRELIX_ISO15693.TYPESTD_ReadMultipleBlocks_CONVRX_OK(cmdbProtocolExtFlag,        // bProtocolExtFlag,                                       
                                                                           BlockSizeLen,
                                                                           cmdbDAT_RX,
-                                                                          cmdDAT_RX_BitLen,
+                                                                          cmdDAT_RX_Len,
                                                                           ref ProtocolExtFlag,	// got security status flag
                                                                           ref cmdBlkData,
                                                                           ref NumOfBlock);
@@ -524,8 +524,8 @@ namespace WindowsApplication1
                 // The error payload starts after the status byte, so it spans from offset 1 for
                 // the received length less one; a reply holding only the status byte shows no data
                 // line.
-                if (cmdDAT_RX_BitLen > 1)
-                    strShow += "Err Data> " + BitConverter.ToString(cmdbDAT_RX, 1, cmdDAT_RX_BitLen - 1).Replace("-", "") + "\r\n";
+                if (cmdDAT_RX_Len > 1)
+                    strShow += "Err Data> " + BitConverter.ToString(cmdbDAT_RX, 1, cmdDAT_RX_Len - 1).Replace("-", "") + "\r\n";
                 ret = 0;
             }
 
