@@ -260,9 +260,9 @@ namespace WindowsApplication1
         {
             int FuncResult;
             UInt16 CmdData_toTX = 0;
-            byte[] aryData2_toTX = new byte[256];
-            int aryData2_toTX_len = 0;
-            UInt16 TX_len = 0;
+            byte[] aryData_fromRX = new byte[256];
+            int aryData_fromRX_len = 0;
+            UInt16 CmdData_fromRX = 0;
             byte[] aryData_toTX = new byte[256];
             int TX_lenData = 0;
 
@@ -304,7 +304,7 @@ namespace WindowsApplication1
             }
 
             LANRELIX_ISO15693.TYPESTD_Inventory16Slot_CONVTX(QINV_Mode, AFI, MaskLen, aryByte_markval, ref CmdData_toTX, ref aryData_toTX, ref TX_lenData);
-            FuncResult = LANRELIX_ISO15693.PollingCmd(CmdData_toTX, aryData_toTX, TX_lenData, ref TX_len, ref aryData2_toTX, ref aryData2_toTX_len);
+            FuncResult = LANRELIX_ISO15693.PollingCmd(CmdData_toTX, aryData_toTX, TX_lenData, ref CmdData_fromRX, ref aryData_fromRX, ref aryData_fromRX_len);
             switch (FuncResult)
             { 
                 case  1:    LANRELIX_ISO15693.TextBoxLog.Text += "Complete Communicate!\r\n";      break;
@@ -326,7 +326,7 @@ namespace WindowsApplication1
             string TextVar   = "";
             // The first received byte is the overall status, and only 0x01 is read as a slot
             // payload.
-            if (aryData2_toTX[0] == 0x01)
+            if (aryData_fromRX[0] == 0x01)
             {        
                 Int16 Res_SlotMap = 0;
                 // Every element is created up front so the decoder can fill each slot in place.
@@ -351,7 +351,7 @@ namespace WindowsApplication1
                 byte FlagSlotErr = 0; 
 
                 TextVar      = "Response> 01 - Resp OK\r\n";
-                FuncResult = LANRELIX_ISO15693.TYPESTD_Inventory16Slot_CONVRX_OK(aryData2_toTX, aryData2_toTX_len, ref Res_SlotMap, ref aryClass);
+                FuncResult = LANRELIX_ISO15693.TYPESTD_Inventory16Slot_CONVRX_OK(aryData_fromRX, aryData_fromRX_len, ref Res_SlotMap, ref aryClass);
                 if (FuncResult == 1)
                 {
                     for (I = 0; I < 16; I++)
@@ -393,9 +393,9 @@ namespace WindowsApplication1
             else
             {
                 // Any status other than 0x01 is shown with the trailing bytes as error data.
-                TextVar = "Response> " + Convert.ToString(aryData2_toTX[0], 16).ToUpper().PadLeft(2, '0') + " - Resp Err\r\n"; 
-                if (aryData2_toTX_len > 1)
-                    TextVar += "Err Data> " + BitConverter.ToString(aryData2_toTX, 1, aryData2_toTX_len - 1).Replace("-", "") + "\r\n";
+                TextVar = "Response> " + Convert.ToString(aryData_fromRX[0], 16).ToUpper().PadLeft(2, '0') + " - Resp Err\r\n"; 
+                if (aryData_fromRX_len > 1)
+                    TextVar += "Err Data> " + BitConverter.ToString(aryData_fromRX, 1, aryData_fromRX_len - 1).Replace("-", "") + "\r\n";
                 FuncResult    = 0;
             }
         

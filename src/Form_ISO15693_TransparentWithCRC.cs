@@ -35,9 +35,9 @@ namespace WindowsApplication1
         {
             int FuncResult;
             UInt16 CmdData_toTX = 0;
-            byte[] aryData2_toTX = new byte[256];
-            int aryData2_toTX_len = 0;
-            UInt16 TX_len = 0;
+            byte[] aryData_fromRX = new byte[256];
+            int aryData_fromRX_len = 0;
+            UInt16 CmdData_fromRX = 0;
             byte[] aryData_toTX = new byte[256];
             int TX_lenData = 0;
 
@@ -60,7 +60,7 @@ namespace WindowsApplication1
             // The list position is cast straight to TimeOutMode, so the item order in the combo
             // box must match the enum order, with "PreviousSetting" at index 0.
             LANRELIX_ISO15693.TYPESPC_TransparentWithCRC_CONVTX((ClassLANRELIX_ISO15693.TimeOutMode)Combobox_TimeoutMode.SelectedIndex, TxRF_data, (byte)TxRF_len, ref CmdData_toTX, ref aryData_toTX, ref TX_lenData);
-            FuncResult = LANRELIX_ISO15693.PollingCmd(CmdData_toTX, aryData_toTX, TX_lenData, ref TX_len, ref aryData2_toTX, ref aryData2_toTX_len);
+            FuncResult = LANRELIX_ISO15693.PollingCmd(CmdData_toTX, aryData_toTX, TX_lenData, ref CmdData_fromRX, ref aryData_fromRX, ref aryData_fromRX_len);
             switch (FuncResult)
             { 
                 case  1:    LANRELIX_ISO15693.TextBoxLog.Text += "Complete Communicate!\r\n";            break;
@@ -78,18 +78,18 @@ namespace WindowsApplication1
        
             string TextVar   = "";
             // On success the status is shown, followed by any payload bytes after it.
-            if (aryData2_toTX[0] == 0x01)
+            if (aryData_fromRX[0] == 0x01)
             {
                 TextVar      = "Response> 01 - Resp OK\r\n";
-                if (aryData2_toTX_len > 1)
-                    TextVar += "Data> " + BitConverter.ToString(aryData2_toTX, 1, aryData2_toTX_len - 1).Replace("-", "") + "\r\n";
+                if (aryData_fromRX_len > 1)
+                    TextVar += "Data> " + BitConverter.ToString(aryData_fromRX, 1, aryData_fromRX_len - 1).Replace("-", "") + "\r\n";
                 FuncResult   = 1;
             }
             else
             {
-                TextVar      = "Response> " + Convert.ToString(aryData2_toTX[0], 16).ToUpper().PadLeft(2, '0') + " - Resp Err\r\n";
-                if (aryData2_toTX_len > 1)
-                    TextVar += "Err Data> " + BitConverter.ToString(aryData2_toTX, 1, aryData2_toTX_len - 1).Replace("-", "") + "\r\n";
+                TextVar      = "Response> " + Convert.ToString(aryData_fromRX[0], 16).ToUpper().PadLeft(2, '0') + " - Resp Err\r\n";
+                if (aryData_fromRX_len > 1)
+                    TextVar += "Err Data> " + BitConverter.ToString(aryData_fromRX, 1, aryData_fromRX_len - 1).Replace("-", "") + "\r\n";
                 FuncResult    = 0;
             }
 
