@@ -43,8 +43,7 @@ namespace WindowsApplication1
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -200,43 +199,37 @@ namespace WindowsApplication1
 		/// </summary>
 		public int Run()
 		{
-			ushort num = 0;
-			byte[] array = new byte[256];
-			int num2 = 0;
-			ushort num3 = 0;
-			byte[] array2 = new byte[256];
-			int num4 = 0;
-			byte b = 0;
-			byte[] array3 = new byte[8];
-			int num5 = 0;
+			ushort TxCmd = 0;
+			byte[] TxData = new byte[256];
+			int TxLen = 0;
+			ushort RxCmd = 0;
+			byte[] RxData = new byte[256];
+			int RxLen = 0;
+			byte ReqFlag = 0;
+			byte[] UID = new byte[8];
+			int UIDLen = 0;
 			this.richTextBox_Resp.Text = "";
 			this.richTextBox_Resp.Refresh();
-			bool @checked = this.checkBox_LoadSavedUID.Checked;
-			if (@checked)
+			if (this.checkBox_LoadSavedUID.Checked)
 			{
 				this.Textbox_SendUID.Text = this.LANRELIX_ISO15693.SaveUID;
 			}
 			// The combo item order must match OperationMode, because the index is cast directly.
-			this.LANRELIX_ISO15693.ASTFUNC_CONV_NoneInventoryMode(this.Checkbox_RFU_Flag.Checked, this.Checkbox_Option_Flag.Checked, this.Checkbox_ProtoExtFlag.Checked, (ClassLANRELIX_ISO15693.OperationMode)this.ComboBox_OptMode.SelectedIndex, ref b);
+			this.LANRELIX_ISO15693.ASTFUNC_CONV_NoneInventoryMode(this.Checkbox_RFU_Flag.Checked, this.Checkbox_Option_Flag.Checked, this.Checkbox_ProtoExtFlag.Checked, (ClassLANRELIX_ISO15693.OperationMode)this.ComboBox_OptMode.SelectedIndex, ref ReqFlag);
 			// The UID is converted in every mode, so a rejected UID stops the send even while the
 			// box is hidden.
-			int num6 = this.LANRELIX_ISO15693.ConvertHexStr2ByteArray(this.Textbox_SendUID.Text, ref array3, ref num5);
-			bool flag = num6 == 0;
-			int result;
-			if (flag)
+			int ret = this.LANRELIX_ISO15693.ConvertHexStr2ByteArray(this.Textbox_SendUID.Text, ref UID, ref UIDLen);
+			if (ret == 0)
 			{
-				result = 0;
-				return result;
+				return 0;
 			}
-			flag = num6 == -1;
-			if (flag)
+			if (ret == -1)
 			{
-				result = 0;
-				return result;
+				return 0;
 			}
-			this.LANRELIX_ISO15693.TYPESICCus_SetEAS_CONVTX(b, array3, ref num, ref array, ref num2);
-			num6 = this.LANRELIX_ISO15693.PollingCmd(num, array, num2, ref num3, ref array2, ref num4);
-			switch (num6)
+			this.LANRELIX_ISO15693.TYPESICCus_SetEAS_CONVTX(ReqFlag, UID, ref TxCmd, ref TxData, ref TxLen);
+			ret = this.LANRELIX_ISO15693.PollingCmd(TxCmd, TxData, TxLen, ref RxCmd, ref RxData, ref RxLen);
+			switch (ret)
 			{
 			case 0:
 				this.LANRELIX_ISO15693.TextBoxLog.Text += "Can not Communicate!\r\n";
@@ -259,38 +252,33 @@ namespace WindowsApplication1
 			this.LANRELIX_ISO15693.TextBoxLog.SelectionStart = this.LANRELIX_ISO15693.TextBoxLog.Text.Length;
 			this.LANRELIX_ISO15693.TextBoxLog.ScrollToCaret();
 			this.LANRELIX_ISO15693.TextBoxLog.Refresh();
-			flag = num6 != 1;
-			if (flag)
+			if (ret != 1)
 			{
-				result = num6;
+				return ret;
 			}
 			else
 			{
-				string text = "";
-				byte b2 = array2[0];
-				flag = b2 != 1;
-				if (flag)
+				string RespText = "";
+				if (RxData[0] != 1)
 				{
-					text = text + "Response> " + Convert.ToString(array2[0], 16).ToUpper().PadLeft(2, '0') + " - Resp Err\r\n";
-					flag = num4 > 1;
-					if (flag)
+					RespText = RespText + "Response> " + Convert.ToString(RxData[0], 16).ToUpper().PadLeft(2, '0') + " - Resp Err\r\n";
+					if (RxLen > 1)
 					{
 						// These are the bytes after the status byte. For example, 0F 10 is printed
 						// as 0F10.
-						text = text + "Err Data> " + BitConverter.ToString(array2, 1, num4 - 1).Replace("-", "") + "\r\n";
+						RespText = RespText + "Err Data> " + BitConverter.ToString(RxData, 1, RxLen - 1).Replace("-", "") + "\r\n";
 					}
-					num6 = 0;
+					ret = 0;
 				}
 				else
 				{
-					text = "Response> 01 - Resp OK\r\n";
-					num6 = 1;
+					RespText = "Response> 01 - Resp OK\r\n";
+					ret = 1;
 				}
-				this.richTextBox_Resp.Text = text;
+				this.richTextBox_Resp.Text = RespText;
 				this.richTextBox_Resp.Refresh();
-				result = num6;
+				return ret;
 			}
-			return result;
 		}
 
 		public Form_ISO15693_SetEAS()
@@ -304,8 +292,7 @@ namespace WindowsApplication1
 
 		private void ComboBox_OptMode_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag = this.ComboBox_OptMode.SelectedIndex == 1;
-			if (flag)
+			if (this.ComboBox_OptMode.SelectedIndex == 1)
 			{
 				this.label_UID.Visible = true;
 				this.Textbox_SendUID.Visible = true;
