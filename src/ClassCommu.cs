@@ -736,13 +736,14 @@ namespace WindowsApplication1
 
         public int ConvertHexStr2Ushort(String HexString, ref UInt16 returnUshort)
         {
+            // At most 4 hex digits fit in 16 bits; a longer string returns -1, as an odd-length
+            // one does in ConvertHexStr2ByteArray.
+            if (HexString.Length > 4) return -1;
             if (!System.Text.RegularExpressions.Regex.IsMatch(HexString, "\\A\\b[0-9a-fA-F]+\\b\\Z"))
             {
                 return 0;
             }
 
-            // At most 4 hex digits fit in 16 bits. A longer string passes the pattern check, but
-            // the conversion throws.
             returnUshort = System.Convert.ToUInt16(HexString, 16);
 
             return 1;

@@ -102,6 +102,7 @@ namespace Tests
             string[][] cases = {
                 new[] { "00G4", "", "Tx Cmd must be Hex Number!" },
                 new[] { "004", "", "Tx Cmd must have 4 digit!" },
+                new[] { "10004", "", "Tx Cmd must have 4 digit!" },
                 new[] { "0004", "0G", "Tx Data must be Hex Number!" },
                 new[] { "0004", "012", "Tx Data must have even digit!" },
             };
